@@ -1,0 +1,16 @@
+using System.Collections;
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Bomb : MonoBehaviour
+{
+    public GameObject explosion;
+    public virtual IEnumerator Start()
+    {
+        // Explodes three seconds after the bomb starts, then removes itself so it fires only once.
+        yield return new WaitForSeconds((float)(3));
+        Instantiate(explosion, ((Component)(this)).gameObject.transform.position, ((Component)(this)).gameObject.transform.rotation);
+        Destroy(((Component)(this)).gameObject);
+    }
+}

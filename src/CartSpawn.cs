@@ -1,0 +1,30 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class CartSpawn : MonoBehaviour
+{
+    public GameObject dendyCart;
+    public float waitTime;
+    public bool canSpawn;
+    public CartSpawn()
+    {
+        canSpawn = true;
+    }
+
+    public virtual void Start()
+    {
+        // Spawns the first cart at once, then one every waitTime seconds. Clearing canSpawn pauses
+        // spawning without cancelling the repeat.
+        InvokeRepeating("SpawnCart", (float)(0), waitTime);
+    }
+
+    public virtual void SpawnCart()
+    {
+        bool shouldSpawn = (true);
+        if ((canSpawn) == shouldSpawn)
+        {
+            Instantiate(dendyCart, ((Component)(this)).gameObject.transform.position, ((Component)(this)).gameObject.transform.rotation);
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class CityGrateOmegaState : MonoBehaviour
+{
+    public virtual void Start()
+    {
+        // Hidden unless the saved flag marks it open, and a missing key counts as closed.
+        if ((PlayerPrefs.GetString("CityGrateOmegaOpen", "False")) == "False")
+        {
+            ((Component)(this)).gameObject.SetActive(false);
+        }
+    }
+}

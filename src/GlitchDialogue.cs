@@ -1,0 +1,43 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class GlitchDialogue : MonoBehaviour
+{
+    public string dialogue;
+
+    public AudioClip clipToPlay;
+
+    /// <summary>
+    /// Shared by all instances; whichever Start runs last sets it.
+    /// </summary>
+    [NonSerialized]
+    public static GameObject player;
+    public virtual void Start()
+    {
+        player = GameObject.Find("First Person Controller(Clone)");
+    }
+
+    public virtual void OnMouseDown()
+    {
+        float num = Vector3.Distance(player.transform.position, transform.position);
+        // Range is 6 units, inclusive.
+        if(!(num > 6))
+        {
+            TextBox.dialogue = dialogue;
+            // The clip is optional. Without one, only the text is shown.
+            if (clipToPlay != (UnityEngine.Object)null)
+            {
+                GetComponent<AudioSource>().PlayOneShot(clipToPlay);
+            }
+            
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class HellzoneEndWorldPlay : MonoBehaviour
+{
+	public GameObject crystal;
+
+	public string endAnimation;
+
+	private bool animationPlayed;
+
+	public virtual void Update()
+	{
+		bool flag = true;
+		// Fires once all three tears are collected and the end sequence has started.
+		if (PlayerStates.tearOfGodCount == 3 && EndWorldStart.started == flag && !animationPlayed)
+		{
+			if ((bool)GetComponent<Animation>())
+			{
+				GetComponent<Animation>().Play(endAnimation);
+			}
+			crystal.SetActive(true);
+			// This latches, so the animation and crystal trigger only once for this component's
+			// lifetime.
+			animationPlayed = true;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
