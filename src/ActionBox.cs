@@ -8,7 +8,7 @@ using UnityEngine;
 [Serializable]
 public class ActionBox : MonoBehaviour 
 {
-	public static string dialogue;
+	public static string dialogue = "> WELCOME TO THE 'SEIKLUS CRYPT' - AN UNFORGETTABLE EXPERIENCE IN ACTIVE LEARNING";
 
 	public GUISkin guiSkin;
 	
@@ -20,7 +20,7 @@ public class ActionBox : MonoBehaviour
 			GUI.skin = guiSkin;
 			GUILayout.BeginArea(new Rect(Screen.width / 2 - 256, (float)0, (float)512, (float)106));
 			GUI.skin.box.wordWrap = true;
-			GUILayout.Box("> WELCOME TO THE 'SEIKLUS CRYPT' - AN UNFORGETTABLE EXPERIENCE IN ACTIVE LEARNING");
+			GUILayout.Box(dialogue);
 			GUILayout.EndArea();
 		}
 		

@@ -70,3 +70,9 @@ public class BadEnd : MonoBehaviour
 		}
 	}
 }
+
+public enum AudioFadeBad
+{
+	In,
+	Out
+}

@@ -135,3 +135,9 @@ public class Door : MonoBehaviour
 	{
 	}
 }
+
+public enum AudioFadeDoor
+{
+	In,
+	Out
+}

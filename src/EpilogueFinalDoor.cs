@@ -59,3 +59,9 @@ public class EpilogueFinalDoor : MonoBehaviour {
 	}
 
 }
+
+public enum AudioFadeFinalDoor
+{
+	In,
+	Out
+}

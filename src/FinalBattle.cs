@@ -351,3 +351,9 @@ public class FinalBattle : MonoBehaviour
         }
     }
 }
+
+public enum AudioFadeFinal
+{
+	In,
+	Out
+}

@@ -73,3 +73,9 @@ public class GoodEnd : MonoBehaviour
 	{
 	}
 }
+
+public enum AudioFadeGood
+{
+	In,
+	Out
+}

@@ -24,6 +24,8 @@ public class HSMDating : MonoBehaviour
 		{
 			gameObject.SetActive(false);
 		}
+		// A missing key keeps the static value.
+		datingProgress = PlayerPrefs.GetInt("DatingProgress", datingProgress);
 	}
 
 	/// <summary>
@@ -62,10 +64,11 @@ public class HSMDating : MonoBehaviour
 				// mid-sequence, the player stays frozen and talking stays true.
 				talking = false;
 				CharacterMotor.canControl = true;
-				int dendyMissionTalkedTo = 1;
-				// Progress is saved under "DendyMissionTalkedTo", but datingProgress itself is not
-				// changed here.
-				PlayerPrefs.SetInt("DendyMissionTalkedTo", dendyMissionTalkedTo);
+				// The date is over: its progress and the used drink are saved, so it is not replayed.
+				datingProgress = 1;
+				PlayerPrefs.SetInt("DatingProgress", datingProgress);
+				Dendybar.hasYellowDrink = "Used";
+				PlayerPrefs.SetString("hasYellowDrink", Dendybar.hasYellowDrink);
 			}
 		}
 	}

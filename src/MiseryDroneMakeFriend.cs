@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 [System.Serializable]
 public class MiseryDroneMakeFriend : MonoBehaviour {
@@ -37,13 +38,20 @@ public void Update () {
 		// set, so clicking cannot reopen it.
 		selectionMenu.transform.Find("miseryDroneText").gameObject.SetActive(false);
 		selectionMenu.GetComponent<GUITexture>().texture = null;
-		PhaseOut();
+		StartCoroutine(PhaseOut());
 		}
 	}
 }
 
-public void PhaseOut () {
-
+public IEnumerator PhaseOut () {
+	manager.GetComponent<AudioSource>().PlayOneShot(acceptSound);
+	Camera.main.SendMessage("fadeOut");
+	// The player is moved once the fade has had fadeTime to darken the screen, then the level loads.
+	yield return new WaitForSeconds(fadeTime);
+	player.transform.position = new Vector3(x, y, z);
+	player.transform.rotation = Quaternion.Euler(0, yy, 0);
+	CharacterMotor.canControl = true;
+	Application.LoadLevel(levelName);
 }
 
 public void OnMouseDown () {

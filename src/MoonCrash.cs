@@ -35,3 +35,9 @@ public IEnumerator FadeAudio (float timer, AudioFadeMoon fadeType) {
     }
 }
 }
+
+public enum AudioFadeMoon
+{
+	In,
+	Out
+}

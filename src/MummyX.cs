@@ -8,6 +8,11 @@ public static GameObject player;
 
 public void Start () {
 	player = GameObject.Find("First Person Controller(Clone)");
+	// Mummy X is there only once Detective Joe has spawned it; a missing key keeps the static value.
+	mummySpawned = PlayerPrefs.GetInt("MummySpawned", mummySpawned);
+	if (mummySpawned == 0) {
+		gameObject.SetActive(false);
+	}
 }
 
 public void OnMouseDown () {

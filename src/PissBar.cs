@@ -9,14 +9,14 @@ public Texture2D pissBar;
 public GUIStyle guiStyle;
 
 public void OnGUI() {
-// The bar spans a fifth of the screen width and is 32 px tall; the fill is drawn only while piss
-// is above zero.
+// The bar spans a fifth of the screen width and is 32 px tall; the fill takes piss / maxPiss of it
+// and is drawn only while piss is above zero.
 GUI.DrawTexture(new Rect(0,0,Screen.width / 5,32), background);
 if (PlayerStates.piss > 0) {
-GUI.BeginGroup (new Rect (0,0,Screen.width / 5,32));
+GUI.BeginGroup (new Rect (0,0,Screen.width / 5 * PlayerStates.piss / PlayerStates.maxPiss,32));
 GUI.DrawTexture(new Rect(0,0,Screen.width/5,32), pissBar);
-GUI.Label (new Rect(0, 0, Screen.width/5, 32), "9999 / 9999", guiStyle);
 GUI.EndGroup();
+GUI.Label (new Rect(0, 0, Screen.width/5, 32), (int)PlayerStates.piss + " / " + PlayerStates.maxPiss, guiStyle);
         }
     }
 }
