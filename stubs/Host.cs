@@ -176,14 +176,14 @@ namespace UnityEngine
 			{
 				if (!Alive(r.owner))
 					routines.Remove(r);
-				else if (frame >= r.wakeFrame && time >= r.wakeTime - 1e-9 && routines.Contains(r) && !Step(r))
+				else if (frame >= r.wakeFrame && time >= r.wakeTime - 1e-4 && routines.Contains(r) && !Step(r))
 					routines.Remove(r);
 			}
 			foreach (var i in invokes.ToList())
 			{
 				if (i.owner.destroyed)
 					invokes.Remove(i);
-				else if (Alive(i.owner) && time >= i.at - 1e-9)
+				else if (Alive(i.owner) && time >= i.at - 1e-4)
 				{
 					i.at += i.rate;
 					Send(i.owner, i.method);

@@ -12,17 +12,39 @@ static class World
 {
 	public static GameObject Player { get { return GameObject.Find("First Person Controller(Clone)"); } }
 
-	public static void Start(string level)
+	/// <summary>The example's levels and prefabs, the game opened in this level.</summary>
+	public static void Boot(string level = "Menu", System.Action build = null)
 	{
 		Host.Reset();
 		Levels.Prefabs();
 		Levels.Register();
 		if (!new[] { "Menu", "Intro", "House" }.Contains(level))
-			Host.Level(level, null);
+			Host.Level(level, build);
+		Host.Load(level);
+		Host.Frame();
+	}
+
+	/// <summary>A game under way in this level; build makes the level's objects on every load.</summary>
+	public static void Start(string level, System.Action build = null)
+	{
+		Host.Reset();
+		Levels.Prefabs();
+		Levels.Register();
+		if (!new[] { "Menu", "Intro", "House" }.Contains(level))
+			Host.Level(level, build);
 		Object.Instantiate(Levels.player, Levels.player.transform.position, Levels.player.transform.rotation);
 		Object.Instantiate(Levels.crosshair, Levels.crosshair.transform.position, Levels.crosshair.transform.rotation);
 		Object.Instantiate(Levels.manager, Levels.manager.transform.position, Levels.manager.transform.rotation);
 		Host.Load(level);
+		Host.Frame();
+	}
+
+	/// <summary>Seeds Random so that the next Range(1, 100) is a roll that is wanted.</summary>
+	public static void Roll(System.Func<int, bool> wanted)
+	{
+		int seed = 0;
+		for (Random.InitState(seed); !wanted(Random.Range(1, 100)); Random.InitState(++seed)) { }
+		Random.InitState(seed);
 	}
 
 	/// <summary>An object with an AudioSource and the script, one unit from the player unless placed.</summary>
