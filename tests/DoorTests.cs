@@ -15,13 +15,6 @@ public class DoorTests
 		return door;
 	}
 
-	static void AssertArrived(string level, Vector3 at, float yaw)
-	{
-		Assert.Equal(level, Application.loadedLevelName);
-		Assert.Equal(at, World.Player.transform.position);
-		Assert.Equal(yaw, World.Player.transform.eulerAngles.y, 2);
-	}
-
 	[Fact]
 	public void J8_DoorFadesThenMovesThePlayerAndLoadsItsLevel()
 	{
@@ -31,7 +24,7 @@ public class DoorTests
 		Host.Run(0.5f);
 		Assert.Equal("Crypt", Application.loadedLevelName);
 		Host.Run(0.6f);
-		AssertArrived("Pilgrime Village", new Vector3(4, 2, 8), 90);
+		World.Arrived("Pilgrime Village", new Vector3(4, 2, 8), 90);
 	}
 
 	[Fact]
@@ -52,7 +45,7 @@ public class DoorTests
 		PlayerStates.worldGlitched = "True";
 		Host.Click(door.gameObject);
 		Host.Run(1.1f);
-		AssertArrived("0x0000666F", new Vector3(-32, -62.25f, 100), 0);
+		World.Arrived("0x0000666F", new Vector3(-32, -62.25f, 100), 0);
 	}
 
 	[Fact]
@@ -71,7 +64,7 @@ public class DoorTests
 		PlayerStates.hunger = 25;
 		Host.Click(GameObject.Find("Bed"));
 		Host.Run(1.1f);
-		AssertArrived("Hellzone", new Vector3(-10.2f, -3.5f, 10), 135);
+		World.Arrived("Hellzone", new Vector3(-10.2f, -3.5f, 10), 135);
 		Assert.Contains("STARVED TO DEATH", TextBox.dialogue);
 		Assert.Equal(100, PlayerPrefs.GetInt("savedHunger"));
 
@@ -81,7 +74,7 @@ public class DoorTests
 		Host.Frame();
 		Host.Click(GameObject.Find("Bed"));
 		Host.Run(1.1f);
-		AssertArrived("Above The Earth", new Vector3(0, 18, 96), 180);
+		World.Arrived("Above The Earth", new Vector3(0, 18, 96), 180);
 		Assert.Equal(49, Schedule.day);
 	}
 
@@ -97,7 +90,7 @@ public class DoorTests
 		Host.Frame();
 		Host.Click(door.gameObject);
 		Host.Run(1.1f);
-		AssertArrived("0x0000666F", new Vector3(3, 4, 5), 270);
+		World.Arrived("0x0000666F", new Vector3(3, 4, 5), 270);
 	}
 
 	[Fact]
@@ -116,7 +109,7 @@ public class DoorTests
 		Host.Frame();
 		Host.Click(door.gameObject);
 		Host.Run(1.1f);
-		AssertArrived("Leyak House", new Vector3(1, 0, 0), 0);
+		World.Arrived("Leyak House", new Vector3(1, 0, 0), 0);
 	}
 
 	[Fact]
@@ -140,7 +133,7 @@ public class DoorTests
 		Assert.Equal("True", PlayerPrefs.GetString("PissDoorMoved"));
 		Host.Click(door.gameObject);
 		Host.Run(1.1f);
-		AssertArrived("Ancient Citadel", new Vector3(7, 0, 0), 0);
+		World.Arrived("Ancient Citadel", new Vector3(7, 0, 0), 0);
 	}
 
 	[Fact]
@@ -154,7 +147,7 @@ public class DoorTests
 		Assert.Equal("Crypt", Application.loadedLevelName);
 		Host.Trigger(portal.gameObject, World.Player);
 		Host.Run(1.1f);
-		AssertArrived("Hellzone", new Vector3(-10.2f, -3.5f, 10), 135);
+		World.Arrived("Hellzone", new Vector3(-10.2f, -3.5f, 10), 135);
 	}
 
 	[Fact]
@@ -165,7 +158,7 @@ public class DoorTests
 		Host.Frame();
 		Host.Trigger(beam.gameObject, World.Player);
 		Host.Run(1.1f);
-		AssertArrived("Crypt Offices", new Vector3(-4, -3, -39), 0);
+		World.Arrived("Crypt Offices", new Vector3(-4, -3, -39), 0);
 	}
 
 	[Fact]
@@ -177,7 +170,7 @@ public class DoorTests
 		Host.Frame();
 		Host.Trigger(fall.gameObject, World.Player);
 		Host.Run(1.1f);
-		AssertArrived("0x0000666F", new Vector3(-32, -62.25f, 100), 0);
+		World.Arrived("0x0000666F", new Vector3(-32, -62.25f, 100), 0);
 		Assert.Contains("YOU HAVE FALLEN", TextBox.dialogue);
 		var boss = new GameObject("BigGlitchBod");
 		Host.Trigger(fall.gameObject, boss);
@@ -185,6 +178,6 @@ public class DoorTests
 		Assert.False(boss);
 		Assert.Equal("True", PlayerStates.worldDebugged);
 		Assert.Equal("False", PlayerPrefs.GetString("WorldGlitched"));
-		AssertArrived("House", new Vector3(-3.75f, -1.5f, 8.25f), 0);
+		World.Arrived("House", new Vector3(-3.75f, -1.5f, 8.25f), 0);
 	}
 }

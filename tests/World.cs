@@ -86,5 +86,13 @@ static class World
 		Object.Destroy(piss);
 	}
 
+	/// <summary>The level loaded and the player standing there, facing yaw.</summary>
+	public static void Arrived(string level, Vector3 at, float yaw)
+	{
+		Assert.Equal(level, Application.loadedLevelName);
+		Assert.Equal(at, Player.transform.position);
+		Assert.Equal(yaw, Player.transform.eulerAngles.y, 2);
+	}
+
 	public static bool Shows(string text) { return Host.screen.Any(d => d.text == text); }
 }
