@@ -50,6 +50,9 @@ public class HolyBowlPiss : MonoBehaviour
 		if (PlayerPrefs.GetString("FilledToday", "False") == "True" && PlayerPrefs.GetInt(filledDay) == Schedule.day)
 		{
 			UnityEngine.Object.Destroy(bowlObj);
+			// Destroy waits for the end of the frame, so Update is stopped now, or this frame would pay
+			// the restored count of 0 again.
+			enabled = false;
 		}
 		else if (PlayerPrefs.GetString("FilledToday", "False") == "True" && PlayerPrefs.GetInt(filledDay) < Schedule.day)
 		{
