@@ -141,6 +141,8 @@ public static class Program
 			Show("New Game: the intro");
 			Host.Run(3f);
 			Show("The goddess speaks on");
+			Host.Run(5f);
+			Show("And on");
 			Host.Press("z");
 			Host.Run(0.1f);
 			Show("z skips to the house");

@@ -86,6 +86,20 @@ public class PickupTests
 	}
 
 	[Fact]
+	public void TwoBerriesOfOneNameKeepTheirOwnSaves()
+	{
+		World.Start("Woods", () =>
+		{
+			World.Thing<BerryCollect>("Berry");
+			World.Thing<BerryCollect>("Berry", 0, 1, 1);
+		});
+		Host.Click(GameObject.Find("Berry"));
+		Host.Load("Woods");
+		Host.Frame();
+		Assert.Equal(new Vector3(0, 1, 1), GameObject.Find("Berry").transform.position);
+	}
+
+	[Fact]
 	public void J39_PissUpgradeAndTheSpotWallet()
 	{
 		World.Start("Personal Spot");
