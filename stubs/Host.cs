@@ -86,7 +86,6 @@ namespace UnityEngine
 			foreach (var s in statics)
 				s.Key.SetValue(null, s.Value);
 			Random.InitState(0);
-			Resources.given.Clear();
 			PlayerPrefs.Load(prefsFile);
 		}
 
@@ -111,8 +110,6 @@ namespace UnityEngine
 			go.transform.parent = parent.transform;
 			return go;
 		}
-
-		public static void Give(string resource, Object value) { Resources.given[resource] = value; }
 
 		/// <summary>Loads a level now, as at the end of a frame.</summary>
 		public static void Load(string name)

@@ -375,14 +375,8 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		internal static readonly Dictionary<string, Object> given = new Dictionary<string, Object>();
-
-		/// <summary>Null for any name the host did not give.</summary>
-		public static Object Load(string path)
-		{
-			Object found;
-			return given.TryGetValue(path, out found) ? found : null;
-		}
+		/// <summary>The host gives no resources: every name loads as null.</summary>
+		public static Object Load(string path) { return null; }
 	}
 
 	public static class RenderSettings

@@ -21,8 +21,6 @@ namespace UnityEngine
 		public string text;
 		public Texture texture;
 		public float alpha;
-
-		public override string ToString() { return kind + " " + (text ?? texture?.name); }
 	}
 
 	public static class GUI

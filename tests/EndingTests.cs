@@ -4,13 +4,6 @@ using Xunit;
 
 public class EndingTests
 {
-	static GameObject Hidden(string name)
-	{
-		var go = new GameObject(name);
-		go.SetActive(false);
-		return go;
-	}
-
 	static GameObject Point(string name, float x, float y, float z)
 	{
 		var go = new GameObject(name);
@@ -33,7 +26,7 @@ public class EndingTests
 		World.Start("Hellzone");
 		var start = World.Thing<EndWorldStart>();
 		var play = World.Thing<HellzoneEndWorldPlay>();
-		play.crystal = Hidden("Crystal");
+		play.crystal = World.Hidden("Crystal");
 		play.endAnimation = "End";
 		var crystalAnimation = play.gameObject.AddComponent<Animation>();
 		var god = World.Thing<OldGodReturn>("Old God");
@@ -137,7 +130,7 @@ public class EndingTests
 		foreach (var name in new[] { "DendyEnd1", "Landing End Point", "Landing Start Point", "DendyBombEnd", "DendyBomb2End", "DendyStart1", "DendyBombStart", "DendyBomb2Start" })
 			Point(name, name.Length, 30, 50);
 		var battle = World.Thing<FinalBattle>("Final Battle");
-		battle.playerRobotFighter = Hidden("Robot Fighter");
+		battle.playerRobotFighter = World.Hidden("Robot Fighter");
 		battle.playerFull = new GameObject("Player Full");
 		battle.playerHungry = battle.playerEmpty = battle.playerFullCyborg = battle.playerHungryCyborg = battle.playerEmptyCyborg = new GameObject("Other Model");
 		var cart = Prefab<DendyCartMove>("DendyCart");

@@ -3,28 +3,21 @@ using Xunit;
 
 public class GardenTests
 {
-	static GameObject Hidden(string name)
-	{
-		var go = new GameObject(name);
-		go.SetActive(false);
-		return go;
-	}
-
 	/// <summary>The garden level: the planting menu and one plot with its four roots, as a level holds them.</summary>
 	static void Garden()
 	{
 		World.Menu("plantSelectionMenu", "Text").AddComponent<PlantSelectionMenu>();
 		var plot = World.Thing<GardenPlot>("Plot");
 		var apple = World.Thing<Apple>("Apple Root", 1, 0, 0);
-		apple.appleBush = Hidden("Apple Bush");
+		apple.appleBush = World.Hidden("Apple Bush");
 		var meat = World.Thing<Meat>("Meat Root", 1, 0, 0);
-		meat.meatHedron = Hidden("Meat Hedron");
+		meat.meatHedron = World.Hidden("Meat Hedron");
 		var bread = World.Thing<Bread>("Bread Root", 1, 0, 0);
-		bread.breadBush = Hidden("Bread Bush");
+		bread.breadBush = World.Hidden("Bread Bush");
 		var corpse = World.Thing<Corpse>("Corpse Root", 1, 0, 0);
-		corpse.corpseFull = Hidden("Corpse Full");
-		corpse.bartFull = Hidden("Bart Full");
-		corpse.bartHead = Hidden("Bart Head");
+		corpse.corpseFull = World.Hidden("Corpse Full");
+		corpse.bartFull = World.Hidden("Bart Full");
+		corpse.bartHead = World.Hidden("Bart Head");
 		plot.appleRoot = apple.gameObject;
 		plot.meatRoot = meat.gameObject;
 		plot.breadRoot = bread.gameObject;
@@ -101,7 +94,7 @@ public class GardenTests
 		{
 			var made = World.Thing<HolyBowlPiss>("Holy Bowl");
 			made.bowlObj = made.gameObject;
-			made.pissInBowl = Hidden("Piss In Bowl");
+			made.pissInBowl = World.Hidden("Piss In Bowl");
 			World.Thing<GoldBugTemple>("Priestess", 0, 1, 1);
 		});
 		var bowl = GameObject.Find("Holy Bowl");
@@ -137,7 +130,7 @@ public class GardenTests
 		fill.full = new Texture2D(1, 1);
 		fill.hole = new GameObject("Hole");
 		var hole = fill.hole.AddComponent<Renderer>();
-		fill.bug = Hidden("Bug");
+		fill.bug = World.Hidden("Bug");
 		Host.Frame();
 		World.Piss(fill.gameObject, 10, true);
 		Host.Frame();
@@ -153,7 +146,7 @@ public class GardenTests
 	[Fact]
 	public void J44_ThePissManiacShrinksTalksAndTurnsIntoABug()
 	{
-		World.Start("Pilgrime Village", () => World.Thing<PissManiacShrink>("Piss Maniac").bug = Hidden("Gold Bug"));
+		World.Start("Pilgrime Village", () => World.Thing<PissManiacShrink>("Piss Maniac").bug = World.Hidden("Gold Bug"));
 		var maniac = GameObject.Find("Piss Maniac");
 		World.Piss(maniac, 5);
 		Host.Frame();
@@ -203,7 +196,7 @@ public class GardenTests
 	{
 		World.Start("Crypt");
 		var activate = World.Thing<ActivateOtherOnPiss>();
-		activate.pissItem = Hidden("Piss Item");
+		activate.pissItem = World.Hidden("Piss Item");
 		var glass = World.Thing<DestroyOnCollision>("Glass");
 		var rock = new GameObject("Rock");
 		rock.AddComponent<Rigidbody>().isKinematic = true;

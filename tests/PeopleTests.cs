@@ -15,13 +15,6 @@ public class PeopleTests
 		return d;
 	}
 
-	static GameObject Hidden(string name)
-	{
-		var go = new GameObject(name);
-		go.SetActive(false);
-		return go;
-	}
-
 	[Fact]
 	public void J15_DialogueShowsItsLineWhenNear()
 	{
@@ -284,10 +277,10 @@ public class PeopleTests
 		World.Start("Forest");
 		Schedule.day = 5;
 		var bowl = World.Thing<ElizabethRitualBowl>("Bowl");
-		bowl.fortuneElizabethObj = Hidden("Fortune Elizabeth");
-		bowl.ritualElizabethObj = Hidden("Ritual Elizabeth");
-		bowl.tape = Hidden("Tape");
-		bowl.relic = Hidden("Relic");
+		bowl.fortuneElizabethObj = World.Hidden("Fortune Elizabeth");
+		bowl.ritualElizabethObj = World.Hidden("Ritual Elizabeth");
+		bowl.tape = World.Hidden("Tape");
+		bowl.relic = World.Hidden("Relic");
 		World.Thing<ElizabethSummoning>("Summoning Site").bowlObj = bowl.gameObject;
 		World.Thing<ElizabethOffDay>("Elizabeth");
 		text = World.Menu("elizabethMenu", "elizabethText");

@@ -56,6 +56,14 @@ static class World
 		return go.AddComponent<T>();
 	}
 
+	/// <summary>An object that the level holds switched off.</summary>
+	public static GameObject Hidden(string name)
+	{
+		var go = new GameObject(name);
+		go.SetActive(false);
+		return go;
+	}
+
 	/// <summary>A shop or prompt menu: a GUITexture with its text child, hidden until opened; returns the child.</summary>
 	public static GameObject Menu(string name, string text)
 	{

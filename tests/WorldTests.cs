@@ -4,13 +4,6 @@ using Xunit;
 
 public class WorldTests
 {
-	static GameObject Hidden(string name)
-	{
-		var go = new GameObject(name);
-		go.SetActive(false);
-		return go;
-	}
-
 	[Fact]
 	public void J47_WhoIsThereDependsOnTheDay()
 	{
@@ -78,13 +71,13 @@ public class WorldTests
 		var truck = World.Thing<MewlTruck>("Truck");
 		truck.movedSpot = new GameObject("Moved Spot");
 		truck.movedSpot.transform.position = new Vector3(9, 0, 9);
-		truck.mewlEntrance = Hidden("Mewl Entrance");
+		truck.mewlEntrance = World.Hidden("Mewl Entrance");
 		Host.Frame();
 		Assert.Null(GameObject.Find("Mewl Entrance"));
 		PlayerStates.worldDebugged = "True";
 		truck = World.Thing<MewlTruck>("Truck 2");
 		truck.movedSpot = GameObject.Find("Moved Spot");
-		truck.mewlEntrance = Hidden("Mewl Entrance");
+		truck.mewlEntrance = World.Hidden("Mewl Entrance");
 		Host.Frame();
 		Assert.Equal(new Vector3(9, 0, 9), truck.transform.position);
 		Assert.NotNull(GameObject.Find("Mewl Entrance"));
