@@ -10,6 +10,7 @@ public class ShopTests
 		menuText = World.Menu(menu, text);
 		menuText.AddComponent<TText>();
 		var shop = World.Thing<T>();
+		shop.GetType().GetField("backgroundTexture").SetValue(shop, new Texture2D(1, 1));
 		Host.Frame();
 		return shop;
 	}
@@ -30,18 +31,10 @@ public class ShopTests
 		Assert.Contains(line, TextBox.dialogue);
 	}
 
-	static Texture2D Background<T>(T shop)
-	{
-		var texture = new Texture2D(1, 1);
-		shop.GetType().GetField("backgroundTexture").SetValue(shop, texture);
-		return texture;
-	}
-
 	[Fact]
 	public void J29_MartDonaldsSellsBurgersAndSoda()
 	{
 		var shop = Shop<MartDonalds, MartDonaldsSelectionMenu>("martDonaldsMenu", "martDonaldsText", out var text);
-		Background(shop);
 		Host.Click(shop.gameObject);
 		Opened(text, "WELCOME TO MART DONALD'S!");
 		Host.Frame();
@@ -64,7 +57,6 @@ public class ShopTests
 	public void J30_DendybarSellsSodaAndTheYellowDrink()
 	{
 		var shop = Shop<Dendybar, DendybarMenu>("dendybarMenu", "dendybarText", out var text);
-		Background(shop);
 		Host.Click(shop.gameObject);
 		Opened(text, "WELCOME TO THE DENDYGAR...");
 		Host.Frame();
@@ -93,7 +85,6 @@ public class ShopTests
 	public void J31_FarmerMarketBuysFarmingMaterials()
 	{
 		var shop = Shop<FarmerMarket, FarmerMarketMenu>("farmerMarketMenu", "farmerMarketText", out var text);
-		Background(shop);
 		Host.Click(shop.gameObject);
 		Opened(text, "I'LL BUY ANY EXTRA FARMING MATERIALS");
 		Host.Frame();
@@ -113,7 +104,6 @@ public class ShopTests
 	public void J32_CuriosityShopSellsEachItemOnce()
 	{
 		var shop = Shop<CuriosityShop, GUIText>("curiosityShopMenu", "curiosityShopText", out var text);
-		Background(shop);
 		var items = World.Thing<CuriosityShopItems>();
 		items.bug = new GameObject("Bug");
 		items.wallet = new GameObject("Wallet");
@@ -146,7 +136,6 @@ public class ShopTests
 	public void J33_MDMachineTradesPointsAndTheCyborgHacksIt()
 	{
 		var shop = Shop<MDMachine, MDMachineText>("mdPointsMenu", "mdPointsText", out var text);
-		Background(shop);
 		World.Thing<PersonalCaveState>("Cave Before");
 		Host.Click(shop.gameObject);
 		Opened(text, "YOU CURRENTLY HAVE 0 MD POINTS!");
@@ -177,7 +166,6 @@ public class ShopTests
 	public void J34_TheArchaeologistDigsOpenTheGratesInTurn()
 	{
 		var shop = Shop<Archaeologist, ArchaeologistText>("archaeologistMenu", "archaeologistText", out var text);
-		Background(shop);
 		shop.alphaGrate = new GameObject("Alpha");
 		shop.betaGrate = new GameObject("Beta");
 		shop.omegaGrate = new GameObject("Omega");
@@ -219,7 +207,6 @@ public class ShopTests
 	public void J35_LeyakTradesTheTape()
 	{
 		var shop = Shop<Leyak, LeyakText>("leyakMenu", "leyakText", out var text);
-		Background(shop);
 		Host.Click(shop.gameObject);
 		Assert.Contains("I'VE HEARD RUMORS", TextBox.dialogue);
 		Assert.False(text.activeSelf);
