@@ -31,7 +31,8 @@ public class GardenPlot : MonoBehaviour
 
 	private GameObject selectionMenu;
 
-	private GameObject selectedPlot;
+	// Shared by all plots, so only the plot clicked last takes the keys.
+	private static GameObject selectedPlot;
 
 	private GameObject player;
 

@@ -64,6 +64,16 @@ public class GardenTests
 		World.Key("5");
 		Assert.Null(GameObject.Find("Text"));
 		Assert.True(CharacterMotor.canControl);
+		var other = World.Thing<GardenPlot>("Plot F", 0, 1, 1);
+		other.appleRoot = World.Hidden("Apple Root F");
+		Host.Frame();
+		Host.Click(other.gameObject);
+		PlayerStates.seeds = 1;
+		World.Key("1");
+		Assert.NotNull(GameObject.Find("Apple Root F"));
+		Assert.Null(GameObject.Find("Apple Root"));
+		Assert.NotNull(GameObject.Find("Plot"));
+		Assert.Equal(0, PlayerStates.seeds);
 		plot.meatRoot.SetActive(true);
 		plot.breadRoot.SetActive(true);
 		plot.corpseRoot.SetActive(true);
