@@ -87,6 +87,7 @@ public class Continue : MonoBehaviour
                     // Restores the day counter that the garden plots compare their planting day
                     // against.
                     Schedule.day = ((int)(PlayerPrefs.GetInt("savedDay", ((int)(Schedule.day)))));
+                    HSMDating.datingProgress = ((int)(PlayerPrefs.GetInt("DatingProgress", ((int)(HSMDating.datingProgress)))));
                 }
             }
             else

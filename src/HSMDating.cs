@@ -24,8 +24,6 @@ public class HSMDating : MonoBehaviour
 		{
 			gameObject.SetActive(false);
 		}
-		// A missing key keeps the static value.
-		datingProgress = PlayerPrefs.GetInt("DatingProgress", datingProgress);
 	}
 
 	/// <summary>

@@ -213,10 +213,6 @@ public class PeopleTests
 		Host.Click(hsm.gameObject);
 		Host.Run(5.1f);
 		Assert.Equal("> THE END", TextBox.dialogue);
-		HSMDating.datingProgress = 0;
-		World.Thing<HSMDating>();
-		Host.Frame();
-		Assert.Equal(1, HSMDating.datingProgress);
 	}
 
 	[Fact]

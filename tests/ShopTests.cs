@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -79,6 +80,45 @@ public class ShopTests
 		Host.Frame();
 		Host.Frame();
 		Assert.DoesNotContain("(3)", text.GetComponent<GUIText>().text);
+	}
+
+	[Fact]
+	public void J30_AfterContinueTheUsedYellowDrinkIsNotSoldAgain()
+	{
+		Host.prefsFile = Path.GetTempFileName();
+		try
+		{
+			World.Start("House");
+			PlayerPrefs.SetInt("GamePlayed", 1);
+			PlayerPrefs.SetString("LastLevel", "Bar");
+			PlayerPrefs.SetInt("Gold", 20);
+			PlayerPrefs.SetInt("DatingProgress", 1);
+			PlayerPrefs.SetString("hasYellowDrink", "Used");
+			Application.Quit();
+
+			World.Boot();
+			Host.Level("Bar", () =>
+			{
+				World.Menu("dendybarMenu", "dendybarText").AddComponent<DendybarMenu>();
+				World.Thing<Dendybar>();
+			});
+			Host.PressGui("Continue");
+			Host.Frame();
+			Host.Frame();
+			Host.Click(GameObject.Find("Dendybar"));
+			Host.Frame();
+			Host.Frame();
+			var text = GameObject.Find("dendybarText").GetComponent<GUIText>().text;
+			Assert.Contains("(2)", text);
+			Assert.DoesNotContain("(3)", text);
+			World.Key("3");
+			Assert.Equal(20, PlayerStates.gold);
+		}
+		finally
+		{
+			File.Delete(Host.prefsFile);
+			Host.prefsFile = null;
+		}
 	}
 
 	[Fact]
