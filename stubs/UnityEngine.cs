@@ -289,6 +289,14 @@ namespace UnityEngine
 		public Color color;
 		public Texture mainTexture;
 		public Vector2 mainTextureOffset;
+		internal Renderer owner;
+
+		internal Material CopyFor(Renderer renderer)
+		{
+			var copy = (Material)MemberwiseClone();
+			copy.owner = renderer;
+			return copy;
+		}
 
 		public void SetTextureOffset(string property, Vector2 offset)
 		{
@@ -297,9 +305,21 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>Each renderer's material is its own: one it shares, as a clone does its prefab's, is copied when first read.</summary>
 	public class Renderer : Component
 	{
-		public Material material = new Material();
+		Material own = new Material();
+
+		public Material material
+		{
+			get
+			{
+				if (own.owner != this)
+					own = own.CopyFor(this);
+				return own;
+			}
+			set { own = value; value.owner = this; }
+		}
 	}
 
 	public class AudioClip : Object { }

@@ -201,9 +201,13 @@ public class EndingTests
 		Host.Run(1f);
 		Assert.Equal(1f, cart.GetComponent<Renderer>().material.color.a);
 		Assert.Equal(GameObject.Find("CartEnd1").transform.position, cart.transform.position);
-		Host.Trigger(World.Thing<DestroyDendyCart>().gameObject, cart);
+		cart.name = "First Cart";
+		Host.Run(4.5f);
+		var next = GameObject.Find("DendyCart(Clone)");
+		Assert.NotEqual(cart.GetComponent<Renderer>().material.color, next.GetComponent<Renderer>().material.color);
+		Host.Trigger(World.Thing<DestroyDendyCart>().gameObject, next);
 		Host.Frame();
-		Assert.False(cart);
+		Assert.False(next);
 
 		var ship = Object.Instantiate(battle.dendyShipObj, new Vector3(0, 30, 0), Quaternion.identity).GetComponent<DendyShip>();
 		ship.stage = 4;
