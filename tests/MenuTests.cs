@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -56,8 +55,7 @@ public class MenuTests
 	[Fact]
 	public void J3_ContinueRestoresTheSavedLevelSpotAndStatsInTheNextRun()
 	{
-		Host.prefsFile = Path.GetTempFileName();
-		try
+		World.Saved(() =>
 		{
 			World.Start("Crypt");
 			Levels.Menu();
@@ -81,12 +79,7 @@ public class MenuTests
 			Assert.Equal("True", PlayerStates.hasTape);
 			Assert.Equal(7, Schedule.day);
 			Assert.Equal(100, PlayerStates.hunger);
-		}
-		finally
-		{
-			File.Delete(Host.prefsFile);
-			Host.prefsFile = null;
-		}
+		});
 	}
 
 	[Fact]

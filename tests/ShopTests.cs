@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -85,8 +84,7 @@ public class ShopTests
 	[Fact]
 	public void J30_AfterContinueTheUsedYellowDrinkIsNotSoldAgain()
 	{
-		Host.prefsFile = Path.GetTempFileName();
-		try
+		World.Saved(() =>
 		{
 			World.Start("House");
 			PlayerPrefs.SetInt("GamePlayed", 1);
@@ -113,12 +111,7 @@ public class ShopTests
 			Assert.DoesNotContain("(3)", text);
 			World.Key("3");
 			Assert.Equal(20, PlayerStates.gold);
-		}
-		finally
-		{
-			File.Delete(Host.prefsFile);
-			Host.prefsFile = null;
-		}
+		});
 	}
 
 	[Fact]

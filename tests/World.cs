@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -37,6 +38,21 @@ static class World
 		Object.Instantiate(Levels.manager, Levels.manager.transform.position, Levels.manager.transform.rotation);
 		Host.Load(level);
 		Host.Frame();
+	}
+
+	/// <summary>Runs that keep PlayerPrefs in a file between them, as a player's save is kept.</summary>
+	public static void Saved(System.Action runs)
+	{
+		Host.prefsFile = Path.GetTempFileName();
+		try
+		{
+			runs();
+		}
+		finally
+		{
+			File.Delete(Host.prefsFile);
+			Host.prefsFile = null;
+		}
 	}
 
 	/// <summary>Seeds Random so that the next Range(1, 100) is a roll that is wanted.</summary>
