@@ -29,6 +29,9 @@ public class ElizabethTape : MonoBehaviour {
 			PlayerStates.hasTape = "True";
 			ActionBox.dialogue = "> YOU HAVE OBTAINED A VERY VALUABLE VHS! SOMEONE MAY BE LOOKING FOR THIS RARE ITEM... MAYBE TRY GETTING IT SIGNED, TOO?";
 			PlayerPrefs.SetString("HasTape", PlayerStates.hasTape);
+			// Removing the collider stops further clicks during the one-second fade before the
+			// reload.
+			Destroy(gameObject.GetComponent<Collider>());
 			Camera.main.SendMessage("fadeOut");
 			yield return new WaitForSeconds(1);
 			// The code after the reload call still runs in this coroutine. The static day

@@ -16,6 +16,8 @@ public class HolyBowlPiss : MonoBehaviour
 
 	private string filledDay;
 
+	private string filledToday;
+
 	public GameObject bowlObj;
 
 	public GameObject pissInBowl;
@@ -29,15 +31,17 @@ public class HolyBowlPiss : MonoBehaviour
 		filled = string.Empty;
 		filledFull = string.Empty;
 		filledDay = string.Empty;
+		filledToday = string.Empty;
 	}
 
 	public virtual void Start()
 	{
-		// Keys are derived from this object, so each bowl keeps its own progress, while
-		// "FilledToday" is shared by every bowl.
+		// Keys are derived from this object, so each bowl keeps its own progress and its own
+		// "FilledToday" mark.
 		filled = SaveName.id(gameObject, "HoleLeftToFill");
 		filledFull = SaveName.id(gameObject, "HoleBeganFilled");
 		filledDay = SaveName.id(gameObject, "DayFilled");
+		filledToday = SaveName.id(gameObject, "FilledToday");
 		GameObject dialogueBox = GameObject.Find("dialogueBox");
 		curDay = PlayerPrefs.GetInt(filledDay);
 		// Saved progress is restored only when the marker string is present; otherwise a new bowl
@@ -47,18 +51,18 @@ public class HolyBowlPiss : MonoBehaviour
 			holeLeftToFill = PlayerPrefs.GetInt(filled);
 		}
 		// If the bowl was filled on the current day, it is removed until the next day.
-		if (PlayerPrefs.GetString("FilledToday", "False") == "True" && PlayerPrefs.GetInt(filledDay) == Schedule.day)
+		if (PlayerPrefs.GetString(filledToday, "False") == "True" && PlayerPrefs.GetInt(filledDay) == Schedule.day)
 		{
 			UnityEngine.Object.Destroy(bowlObj);
 			// Destroy waits for the end of the frame, so Update is stopped now, or this frame would pay
 			// the restored count of 0 again.
 			enabled = false;
 		}
-		else if (PlayerPrefs.GetString("FilledToday", "False") == "True" && PlayerPrefs.GetInt(filledDay) < Schedule.day)
+		else if (PlayerPrefs.GetString(filledToday, "False") == "True" && PlayerPrefs.GetInt(filledDay) < Schedule.day)
 		{
 			PlayerPrefs.DeleteKey(filled);
 			PlayerPrefs.DeleteKey(filledFull);
-			PlayerPrefs.DeleteKey("FilledToday");
+			PlayerPrefs.DeleteKey(filledToday);
 			holeLeftToFill = 50;
 		}
 	}
@@ -75,7 +79,7 @@ public class HolyBowlPiss : MonoBehaviour
 			PlayerPrefs.SetInt(filledDay, curDay);
 			PlayerPrefs.SetInt(filled, holeLeftToFill);
 			PlayerPrefs.SetString(filledFull, "HoleFilled");
-			PlayerPrefs.SetString("FilledToday", "True");
+			PlayerPrefs.SetString(filledToday, "True");
 			pissInBowl.SetActive(true);
 			TextBox.dialogue = "> (BUG PRIESTESS) SAYS: \"REJOICE! THE GODDESS HAS HEARD YOUR WISHES. YOU RECEIVE 50 [GOLD]! COME AGAIN TOMORROW FOR MORE WORSHIPPING ACTION.\"";
 			UnityEngine.Object.Destroy(bowlObj);

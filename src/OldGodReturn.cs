@@ -23,9 +23,11 @@ GetComponent<Animation>().Play("Ascend");
 	TextBox.dialogue = "> (GOD) SAYS: \"YOU HAVE USHERED IN A NEW ERA OF TERROR! THE OLD GOD WAKES- NOW! LOOK UP! LONG LIVE THE NEW FLESH.\"";
 	animationPlayed = true;
 	}
-	// Starts only after the Ascend clip has finished playing.
+	// Starts only after the Ascend clip has finished playing, and once: Update stops then, while
+	// the coroutine runs on.
 	if (PlayerStates.tearOfGodCount == 3 && !GetComponent<Animation>().isPlaying && animationPlayed == startEvent) {
 	StartCoroutine (Ascend());
+	enabled = false;
 	}
 }
 

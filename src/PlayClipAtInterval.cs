@@ -12,15 +12,19 @@ public class PlayClipAtInterval : MonoBehaviour
 	private int intervalTime;
 	private bool playedAtStartup = false;
 	
+	public virtual void Start ()
+	{
+		// Without this, intervalTime would stay 0 and the first frame would play the clip, or
+		// play it again after the play at startup.
+		intervalTime = lowTime;
+	}
+	
 	public virtual void Update () 
 	{
 		if (playAtStartup && !playedAtStartup)
 		{
 			GetComponent<AudioSource>().PlayOneShot(clipToPlay);
 			playedAtStartup = true;
-			// Without this, intervalTime would stay 0 and the next frame would play the clip
-			// again.
-			intervalTime = lowTime;
 		}
 	
 		trackedTime = trackedTime + Time.deltaTime;

@@ -330,13 +330,19 @@ namespace UnityEngine
 		public float volume = 1f;
 		public float pitch = 1f;
 		public bool isPlaying;
+		/// <summary>The clips that PlayOneShot has played.</summary>
+		public int oneShots;
 
 		public void Play() { isPlaying = true; }
 
 		public void Stop() { isPlaying = false; }
 
 		/// <summary>A null clip plays nothing.</summary>
-		public void PlayOneShot(AudioClip clip) { }
+		public void PlayOneShot(AudioClip clip)
+		{
+			if (clip != null)
+				oneShots++;
+		}
 	}
 
 	public enum WrapMode { Default, Once, Loop }

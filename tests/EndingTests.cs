@@ -20,6 +20,14 @@ public class EndingTests
 		return go;
 	}
 
+	/// <summary>Counts the fadeOut messages that reach the camera.</summary>
+	class Fades : MonoBehaviour
+	{
+		public int count;
+
+		void fadeOut() { count++; }
+	}
+
 	[Fact]
 	public void J54_ThreeTearsEndTheWorldAndTheOldGodTakesThePlayerToChaos()
 	{
@@ -31,6 +39,7 @@ public class EndingTests
 		var crystalAnimation = play.gameObject.AddComponent<Animation>();
 		var god = World.Thing<OldGodReturn>("Old God");
 		god.gameObject.AddComponent<Animation>()["Ascend"].length = 2;
+		var fades = Camera.main.gameObject.AddComponent<Fades>();
 		Host.Frame();
 		PlayerStates.tearOfGodCount = 2;
 		Host.Trigger(start.gameObject, World.Player);
@@ -48,6 +57,7 @@ public class EndingTests
 		Assert.Equal("Hellzone", Application.loadedLevelName);
 		Host.Run(1.6f);
 		World.Arrived("Chaos", new Vector3(-3.75f, -1.5f, 8.25f), 0);
+		Assert.Equal(1, fades.count);
 		Assert.True(CharacterMotor.canControl);
 		Assert.Equal("> (CHAOS) SAYS: \"HI!\"", TextBox.dialogue);
 	}

@@ -102,6 +102,9 @@ public class GardenTests
 	{
 		World.Start("Temple", () =>
 		{
+			var other = World.Thing<HolyBowlPiss>("Other Bowl", 2, 1, 0);
+			other.bowlObj = other.gameObject;
+			other.pissInBowl = World.Hidden("Other Piss");
 			var made = World.Thing<HolyBowlPiss>("Holy Bowl");
 			made.bowlObj = made.gameObject;
 			made.pissInBowl = World.Hidden("Piss In Bowl");
@@ -123,6 +126,7 @@ public class GardenTests
 		Host.Load("Temple");
 		Host.Frame();
 		Assert.Null(GameObject.Find("Holy Bowl"));
+		Assert.Equal(50, PlayerStates.gold);
 		Schedule.day = 2;
 		Host.Load("Temple");
 		Host.Frame();

@@ -352,10 +352,13 @@ public class PeopleTests
 	{
 		World.Start("Forest");
 		var tape = World.Thing<ElizabethTape>();
+		tape.gameObject.AddComponent<Collider>();
 		Host.Frame();
 		Host.Click(tape.gameObject);
 		Assert.StartsWith("> YOU HAVE OBTAINED A VERY VALUABLE VHS!", ActionBox.dialogue);
 		Assert.Equal("True", PlayerPrefs.GetString("HasTape"));
+		Host.Frame();
+		Assert.Null(tape.GetComponent<Collider>());
 		Host.Run(1.1f);
 		Assert.Equal(2, Schedule.day);
 		Assert.Equal(2, PlayerPrefs.GetInt("savedDay"));

@@ -141,7 +141,12 @@ public class WorldTests
 		interval.playAtStartup = true;
 		interval.lowTime = 1;
 		interval.endTime = 3;
+		var later = World.Thing<PlayClipAtInterval>();
+		later.clipToPlay = new AudioClip();
+		later.lowTime = 1;
+		later.endTime = 1;
 		Host.Frame();
+		Assert.Equal(0, later.GetComponent<AudioSource>().oneShots);
 		Host.Click(click.gameObject);
 		Assert.Equal(new[] { "default" }, animation.played);
 		Assert.Same(first, go.GetComponent<GUITexture>().texture);
@@ -152,6 +157,7 @@ public class WorldTests
 		Assert.Equal(Time.time * 0.5f, flow.GetComponent<Renderer>().material.mainTextureOffset.y);
 		Assert.InRange(Vector3.Distance(jitter.transform.position, new Vector3(3, 3, 3)), 0f, 0.05f);
 		Host.Run(4f);
+		Assert.Equal(4, later.GetComponent<AudioSource>().oneShots);
 		Assert.Empty(Host.log);
 	}
 
