@@ -26,14 +26,14 @@ public class DendyCartMove : MonoBehaviour
 			{
 				target = GameObject.Find("CartEnd1").transform;
 				Quaternion rotation = gameObject.transform.rotation;
-				rotation.y = -135f;
+				rotation = Quaternion.Euler(rotation.eulerAngles.x, -135f, rotation.eulerAngles.z);
 				gameObject.transform.rotation = rotation;
 			}
 			else if (!(gameObject.transform.position.y <= 32))
 			{
 				target = GameObject.Find("CartEnd1Low").transform;
 				Quaternion rotation2 = gameObject.transform.rotation;
-				rotation2.y = -135f;
+				rotation2 = Quaternion.Euler(rotation2.eulerAngles.x, -135f, rotation2.eulerAngles.z);
 				gameObject.transform.rotation = rotation2;
 			}
 		}
@@ -43,14 +43,14 @@ public class DendyCartMove : MonoBehaviour
 			{
 				target = GameObject.Find("CartEnd2").transform;
 				Quaternion rotation3 = gameObject.transform.rotation;
-				rotation3.y = 135f;
+				rotation3 = Quaternion.Euler(rotation3.eulerAngles.x, 135f, rotation3.eulerAngles.z);
 				gameObject.transform.rotation = rotation3;
 			}
 			else if (!(gameObject.transform.position.y <= 32))
 			{
 				target = GameObject.Find("CartEnd2Low").transform;
 				Quaternion rotation4 = gameObject.transform.rotation;
-				rotation4.y = 135f;
+				rotation4 = Quaternion.Euler(rotation4.eulerAngles.x, 135f, rotation4.eulerAngles.z);
 				gameObject.transform.rotation = rotation4;
 			}
 		}

@@ -23,6 +23,9 @@ public class DendygarHellQuest : MonoBehaviour
 	public virtual void Start()
 	{
 		player = GameObject.Find("First Person Controller(Clone)");
+		// A talk cut short by a scene change left the flag set, so it is cleared for the intro to
+		// play again.
+		talking = false;
 		// The current static value is the fallback, so a missing key keeps it.
 		// dendyMissionsCompleted is not loaded here.
 		dendyMissionTalkedTo = PlayerPrefs.GetInt("DendyMissionTalkedTo", dendyMissionTalkedTo);
