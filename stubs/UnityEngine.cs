@@ -330,7 +330,7 @@ namespace UnityEngine
 		public float volume = 1f;
 		public float pitch = 1f;
 		public bool isPlaying;
-		/// <summary>The clips that PlayOneShot has played.</summary>
+		/// <summary>How many clips PlayOneShot has played.</summary>
 		public int oneShots;
 
 		public void Play() { isPlaying = true; }
