@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -23,7 +22,7 @@ public class DendybarMenu : MonoBehaviour
 	{
 		// selectionText is built from the selection3 value set on the previous frame, before the
 		// branch below updates it.
-		selectionText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(selection1, selection2), selection3);
+		selectionText = selection1 + selection2 + selection3;
 		if (Dendybar.hasYellowDrink == "False")
 		{
 			selection3 = "(3) [YELLOW DRINK]\nFOR: 10 (GOLD BARS)\n";
@@ -33,7 +32,7 @@ public class DendybarMenu : MonoBehaviour
 			// A null selection3 hides option 3 in the concatenated menu text.
 			selection3 = null;
 		}
-		GetComponent<GUIText>().text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("YOU CAN BUY SOMETHING, LIKE, IF YOU WANNA:\n", selectionText), "(4) EXIT");
+		GetComponent<GUIText>().text = "YOU CAN BUY SOMETHING, LIKE, IF YOU WANNA:\n" + selectionText + "(4) EXIT";
 	}
 
 	public virtual void Main()

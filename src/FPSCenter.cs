@@ -1,9 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class FPSCenter : MonoBehaviour
@@ -26,7 +22,7 @@ public class FPSCenter : MonoBehaviour
             Screen.lockCursor = false;
             Cursor.visible = true;
             // In the web player this only releases the cursor; it does not quit.
-            if (!RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(typeof(Application), "isWebPlayer")))
+            if (!Application.isWebPlayer)
             {
                 Application.Quit();
             }

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using System.Collections;
 using UnityEngine;
@@ -77,11 +76,10 @@ public class FinalBattle : MonoBehaviour
         PlayerPrefs.SetInt("savedPiss", (int) PlayerStates.piss);
         TextBox.dialogue = "> (GODDESS MORONIA) SAYS: \"WE MADE IT! WHAT A MISERABLE PLACE...\"";
         this.GetComponent<AudioSource>().PlayOneShot(this.talkSound);
-        // MouseLook is looked up by string name and switched through RuntimeServices. Both the
-        // player body and the main camera carry one, and both must be off for the view to stay
-        // fixed.
-        RuntimeServices.SetProperty(this.player.GetComponent("MouseLook"), "enabled", false);
-        RuntimeServices.SetProperty(Camera.main.gameObject.GetComponent("MouseLook"), "enabled", false);
+        // Both the player body and the main camera carry a MouseLook, and both must be off for the
+        // view to stay fixed.
+        this.player.GetComponent<MouseLook>().enabled = false;
+        Camera.main.gameObject.GetComponent<MouseLook>().enabled = false;
         CharacterMotor.canControl = false;
         // Only the robot fighter model stays active for the fight, whatever form the player had
         // before.
@@ -320,8 +318,8 @@ public class FinalBattle : MonoBehaviour
         // before the jump.
         this.player.transform.position = new Vector3(-13f, -4.45f, -26f);
         this.player.transform.rotation = Quaternion.Euler(0f, 45f, 0f);
-        RuntimeServices.SetProperty(this.player.GetComponent("MouseLook"), "enabled", true);
-        RuntimeServices.SetProperty(Camera.main.gameObject.GetComponent("MouseLook"), "enabled", true);
+        this.player.GetComponent<MouseLook>().enabled = true;
+        Camera.main.gameObject.GetComponent<MouseLook>().enabled = true;
         // CharacterMotor.canControl is static, so it has to be set back to true before the level
         // change, or the player would stay frozen in the Epilogue.
         CharacterMotor.canControl = true;

@@ -1,8 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Plants one item in this plot through the shared plantSelectionMenu. Keys 1 to 4 spend a seed,

@@ -1,9 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class GoddessRelic : MonoBehaviour
@@ -46,7 +42,7 @@ public class GoddessRelic : MonoBehaviour
 			if (PlayerStates.relics <= 3)
 			{
 				PlayerStates.relics++;
-				ActionBox.dialogue = RuntimeServices.op_Addition(RuntimeServices.op_Addition("> YOU HAVE ", PlayerStates.relics), " [GODDESS RELICS] OUT OF 5! KEEP GOING!");
+				ActionBox.dialogue = "> YOU HAVE " + PlayerStates.relics + " [GODDESS RELICS] OUT OF 5! KEEP GOING!";
 				PlayerPrefs.SetInt("Relics", PlayerStates.relics);
 			}
 			else

@@ -1,9 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class GoldBugCollect : MonoBehaviour
@@ -47,7 +43,7 @@ public class GoldBugCollect : MonoBehaviour
 			if (PlayerStates.bugs < 9)
 			{
 				PlayerStates.bugs++;
-				ActionBox.dialogue = RuntimeServices.op_Addition(RuntimeServices.op_Addition("> YOU FOUND A [GOLD BUG]! IT HAS BEEN SENT TO YOUR HOUSE. YOU NOW HAVE ", PlayerStates.bugs), " [GOLD BUG] OF 10 COLLECTED!");
+				ActionBox.dialogue = "> YOU FOUND A [GOLD BUG]! IT HAS BEEN SENT TO YOUR HOUSE. YOU NOW HAVE " + PlayerStates.bugs + " [GOLD BUG] OF 10 COLLECTED!";
 				PlayerPrefs.SetString(bugCollected, "Collected");
 				PlayerPrefs.SetInt("Bugs", PlayerStates.bugs);
 				UnityEngine.Object.Destroy(gameObject);

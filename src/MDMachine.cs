@@ -1,7 +1,5 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Points machine: keys 1 to 4 trade MD points for gold, a wallet or rooms, and 5 closes the menu.
@@ -40,7 +38,7 @@ public class MDMachine : MonoBehaviour
 			PlayerStates.gold += 10;
 			PlayerStates.mdPoints -= 100;
 			manager.GetComponent<AudioSource>().PlayOneShot(acceptSound);
-			TextBox.dialogue = RuntimeServices.op_Addition(RuntimeServices.op_Addition("> (MD-MACHINE) SAYS: \"YOU HAVE TRADED 100 MD POINTS FOR 10 GOLD. YOU HAVE ", PlayerStates.mdPoints), " MD POINTS LEFT! KEEP SAVING UP AND COME BACK SOON!\"");
+			TextBox.dialogue = "> (MD-MACHINE) SAYS: \"YOU HAVE TRADED 100 MD POINTS FOR 10 GOLD. YOU HAVE " + PlayerStates.mdPoints + " MD POINTS LEFT! KEEP SAVING UP AND COME BACK SOON!\"";
 			selectionMenu.GetComponent<GUITexture>().texture = null;
 			selectionMenu.transform.Find("mdPointsText").gameObject.SetActive(false);
 			CharacterMotor.canControl = true;
@@ -49,7 +47,7 @@ public class MDMachine : MonoBehaviour
 		}
 		else if (selectionMenu.transform.Find("mdPointsText").gameObject.activeSelf && PlayerStates.mdPoints < 100 && Input.GetKeyDown("1"))
 		{
-			TextBox.dialogue = RuntimeServices.op_Addition(RuntimeServices.op_Addition("> (MD-MACHINE) SAYS: \"NOT ENOUGH POINTS! YOU ONLY HAVE ", PlayerStates.mdPoints), " MD POINTS! KEEP SAVING UP AND COME BACK SOON!\"");
+			TextBox.dialogue = "> (MD-MACHINE) SAYS: \"NOT ENOUGH POINTS! YOU ONLY HAVE " + PlayerStates.mdPoints + " MD POINTS! KEEP SAVING UP AND COME BACK SOON!\"";
 			manager.GetComponent<AudioSource>().PlayOneShot(cancelSound);
 			selectionMenu.GetComponent<GUITexture>().texture = null;
 			selectionMenu.transform.Find("mdPointsText").gameObject.SetActive(false);
@@ -63,8 +61,8 @@ public class MDMachine : MonoBehaviour
 			PlayerStates.wallet += 1;
 			PlayerStates.mdPoints -= 200;
 			manager.GetComponent<AudioSource>().PlayOneShot(acceptSound);
-			ActionBox.dialogue = RuntimeServices.op_Addition(RuntimeServices.op_Addition("> YOU GOT ANOTHER WALLET! YOU CAN NOW CARRY UP TO ", 100 * PlayerStates.wallet), " [GOLD]! BETTER GET COLLECTING!");
-			TextBox.dialogue = RuntimeServices.op_Addition(RuntimeServices.op_Addition("> (MD-MACHINE) SAYS: \"YOU HAVE TRADED 200 MD POINTS FOR A NEW [WALLET]. THIS ALLOWS YOU TO CARRY ANOTHER 100 [GOLD]! YOU HAVE ", PlayerStates.mdPoints), " MD POINTS LEFT! KEEP SAVING UP AND COME BACK SOON!\"");
+			ActionBox.dialogue = "> YOU GOT ANOTHER WALLET! YOU CAN NOW CARRY UP TO " + 100 * PlayerStates.wallet + " [GOLD]! BETTER GET COLLECTING!";
+			TextBox.dialogue = "> (MD-MACHINE) SAYS: \"YOU HAVE TRADED 200 MD POINTS FOR A NEW [WALLET]. THIS ALLOWS YOU TO CARRY ANOTHER 100 [GOLD]! YOU HAVE " + PlayerStates.mdPoints + " MD POINTS LEFT! KEEP SAVING UP AND COME BACK SOON!\"";
 			selectionMenu.GetComponent<GUITexture>().texture = null;
 			selectionMenu.transform.Find("mdPointsText").gameObject.SetActive(false);
 			CharacterMotor.canControl = true;
@@ -75,7 +73,7 @@ public class MDMachine : MonoBehaviour
 		}
 		else if (selectionMenu.transform.Find("mdPointsText").gameObject.activeSelf && PlayerPrefs.GetString("MDWalletObtained", "False") == "False" && PlayerStates.mdPoints < 200 && Input.GetKeyDown("2"))
 		{
-			TextBox.dialogue = RuntimeServices.op_Addition(RuntimeServices.op_Addition("> (MD-MACHINE) SAYS: \"NOT ENOUGH POINTS! YOU ONLY HAVE ", PlayerStates.mdPoints), " MD POINTS! KEEP SAVING UP AND COME BACK SOON!\"");
+			TextBox.dialogue = "> (MD-MACHINE) SAYS: \"NOT ENOUGH POINTS! YOU ONLY HAVE " + PlayerStates.mdPoints + " MD POINTS! KEEP SAVING UP AND COME BACK SOON!\"";
 			manager.GetComponent<AudioSource>().PlayOneShot(cancelSound);
 			selectionMenu.GetComponent<GUITexture>().texture = null;
 			selectionMenu.transform.Find("mdPointsText").gameObject.SetActive(false);
@@ -87,7 +85,7 @@ public class MDMachine : MonoBehaviour
 		{
 			PlayerStates.mdPoints -= 350;
 			manager.GetComponent<AudioSource>().PlayOneShot(acceptSound);
-			TextBox.dialogue = RuntimeServices.op_Addition(RuntimeServices.op_Addition("> (MD-MACHINE) SAYS: \"YOU HAVE TRADED 350 MD POINTS FOR A TRASH DISPOSAL ROOM. CHECK YOUR BASEMENT! YOU HAVE ", PlayerStates.mdPoints), " MD POINTS LEFT! KEEP SAVING UP AND COME BACK SOON!\"");
+			TextBox.dialogue = "> (MD-MACHINE) SAYS: \"YOU HAVE TRADED 350 MD POINTS FOR A TRASH DISPOSAL ROOM. CHECK YOUR BASEMENT! YOU HAVE " + PlayerStates.mdPoints + " MD POINTS LEFT! KEEP SAVING UP AND COME BACK SOON!\"";
 			selectionMenu.GetComponent<GUITexture>().texture = null;
 			selectionMenu.transform.Find("mdPointsText").gameObject.SetActive(false);
 			CharacterMotor.canControl = true;
@@ -96,7 +94,7 @@ public class MDMachine : MonoBehaviour
 		}
 		else if (selectionMenu.transform.Find("mdPointsText").gameObject.activeSelf && PlayerPrefs.GetString("TrashRoomObtained", "False") == "False" && PlayerStates.mdPoints < 350 && Input.GetKeyDown("3"))
 		{
-			TextBox.dialogue = RuntimeServices.op_Addition(RuntimeServices.op_Addition("> (MD-MACHINE) SAYS: \"NOT ENOUGH POINTS! YOU ONLY HAVE ", PlayerStates.mdPoints), " MD POINTS! KEEP SAVING UP AND COME BACK SOON!\"");
+			TextBox.dialogue = "> (MD-MACHINE) SAYS: \"NOT ENOUGH POINTS! YOU ONLY HAVE " + PlayerStates.mdPoints + " MD POINTS! KEEP SAVING UP AND COME BACK SOON!\"";
 			manager.GetComponent<AudioSource>().PlayOneShot(cancelSound);
 			selectionMenu.GetComponent<GUITexture>().texture = null;
 			selectionMenu.transform.Find("mdPointsText").gameObject.SetActive(false);
@@ -107,7 +105,7 @@ public class MDMachine : MonoBehaviour
 		{
 			PlayerStates.mdPoints -= 500;
 			manager.GetComponent<AudioSource>().PlayOneShot(acceptSound);
-			TextBox.dialogue = RuntimeServices.op_Addition(RuntimeServices.op_Addition("> (MD-MACHINE) SAYS: \"YOU HAVE TRADED 500 MD POINTS FOR PERSONAL SPOT. CHECK YOUR BASEMENT! YOU HAVE ", PlayerStates.mdPoints), " MD POINTS LEFT! KEEP SAVING UP AND COME BACK SOON!\"");
+			TextBox.dialogue = "> (MD-MACHINE) SAYS: \"YOU HAVE TRADED 500 MD POINTS FOR PERSONAL SPOT. CHECK YOUR BASEMENT! YOU HAVE " + PlayerStates.mdPoints + " MD POINTS LEFT! KEEP SAVING UP AND COME BACK SOON!\"";
 			selectionMenu.GetComponent<GUITexture>().texture = null;
 			selectionMenu.transform.Find("mdPointsText").gameObject.SetActive(false);
 			CharacterMotor.canControl = true;
@@ -116,7 +114,7 @@ public class MDMachine : MonoBehaviour
 		}
 		else if (selectionMenu.transform.Find("mdPointsText").gameObject.activeSelf && PlayerPrefs.GetString("PersonalCavernsObtained", "False") == "False" && PlayerStates.mdPoints < 500 && Input.GetKeyDown("4"))
 		{
-			TextBox.dialogue = RuntimeServices.op_Addition(RuntimeServices.op_Addition("> (MD-MACHINE) SAYS: \"NOT ENOUGH POINTS! YOU ONLY HAVE ", PlayerStates.mdPoints), " MD POINTS! KEEP SAVING UP AND COME BACK SOON!\"");
+			TextBox.dialogue = "> (MD-MACHINE) SAYS: \"NOT ENOUGH POINTS! YOU ONLY HAVE " + PlayerStates.mdPoints + " MD POINTS! KEEP SAVING UP AND COME BACK SOON!\"";
 			manager.GetComponent<AudioSource>().PlayOneShot(cancelSound);
 			selectionMenu.GetComponent<GUITexture>().texture = null;
 			selectionMenu.transform.Find("mdPointsText").gameObject.SetActive(false);
@@ -124,7 +122,7 @@ public class MDMachine : MonoBehaviour
 		}
 		if (selectionMenu.transform.Find("mdPointsText").gameObject.activeSelf && Input.GetKeyDown("5"))
 		{
-			TextBox.dialogue = RuntimeServices.op_Addition(RuntimeServices.op_Addition("> (MD-MACHINE) SAYS: \"YOU HAVE ", PlayerStates.mdPoints), " MD POINTS LEFT! KEEP SAVING UP AND COME BACK SOON!\"");
+			TextBox.dialogue = "> (MD-MACHINE) SAYS: \"YOU HAVE " + PlayerStates.mdPoints + " MD POINTS LEFT! KEEP SAVING UP AND COME BACK SOON!\"";
 			manager.GetComponent<AudioSource>().PlayOneShot(cancelSound);
 			selectionMenu.GetComponent<GUITexture>().texture = null;
 			selectionMenu.transform.Find("mdPointsText").gameObject.SetActive(false);
@@ -139,7 +137,7 @@ public class MDMachine : MonoBehaviour
 			manager.GetComponent<AudioSource>().PlayOneShot(acceptSound);
 			// Both capacities are shown as 100 per unit, so 2 wallets and 1 upgrade show 200 gold
 			// and 100 piss.
-			ActionBox.dialogue = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("> YOU GOT A [WALLET] AND [PISS UPGRADE]! YOU CAN NOW CARRY UP TO ", 100 * PlayerStates.wallet), " [GOLD] AND "), PlayerStates.pissUpgrades * 100), " [PISS]! BETTER GET COLLECTING!");
+			ActionBox.dialogue = "> YOU GOT A [WALLET] AND [PISS UPGRADE]! YOU CAN NOW CARRY UP TO " + 100 * PlayerStates.wallet + " [GOLD] AND " + PlayerStates.pissUpgrades * 100 + " [PISS]! BETTER GET COLLECTING!";
 			TextBox.dialogue = "> (MD-MACHINE) SAYS: \"BEEP BOOP BEEP BOP. DOES NOT COMPUTE. [WALLET]- [PISS UPGRADE]! TAKE THEM NOW.\"";
 			selectionMenu.GetComponent<GUITexture>().texture = null;
 			selectionMenu.transform.Find("mdPointsText").gameObject.SetActive(false);
@@ -161,7 +159,7 @@ public class MDMachine : MonoBehaviour
 			// machine line.
 			if ((selectionMenu.transform.Find("mdPointsText").gameObject.activeSelf != flag))
 			{
-				TextBox.dialogue = RuntimeServices.op_Addition(RuntimeServices.op_Addition("> (MD-MACHINE) SAYS: \"WELCOME TO MD POINT TRADING MACHINE! TAKE A LOOK AT OUR PRIZES. YOU CURRENTLY HAVE ", PlayerStates.mdPoints), " MD POINTS!\"");
+				TextBox.dialogue = "> (MD-MACHINE) SAYS: \"WELCOME TO MD POINT TRADING MACHINE! TAKE A LOOK AT OUR PRIZES. YOU CURRENTLY HAVE " + PlayerStates.mdPoints + " MD POINTS!\"";
 			}
 			selectionMenu.GetComponent<GUITexture>().texture = backgroundTexture;
 			selectionMenu.transform.Find("mdPointsText").gameObject.SetActive(true);

@@ -1,7 +1,5 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Counter menu opened by clicking within 6 units. Keys 1 to 5 buy a meal or close the menu, and
@@ -42,8 +40,7 @@ public class MartDonalds : MonoBehaviour
 			PlayerStates.mdPoints += 25;
 			GetComponent<AudioSource>().PlayOneShot(acceptSound);
 			ActionBox.dialogue = "> You got 1 [[CRUMBS]] FROM THE BURG! WOW!";
-			// op_Addition concatenates the text and the int point count.
-			TextBox.dialogue = RuntimeServices.op_Addition(RuntimeServices.op_Addition("> (CASHIER FOOL) SAYS: \"ENJOY YOUR MINIBURG! YOU NOW HAVE ", PlayerStates.mdPoints), " MD POINTS! KEEP SAVING UP AND EXCHANGE AT THE NEAREST VENDING UNIT!\"\n");
+			TextBox.dialogue = "> (CASHIER FOOL) SAYS: \"ENJOY YOUR MINIBURG! YOU NOW HAVE " + PlayerStates.mdPoints + " MD POINTS! KEEP SAVING UP AND EXCHANGE AT THE NEAREST VENDING UNIT!\"\n";
 			// Every branch closes the menu, so checks for later keys in the same frame see it
 			// inactive and cannot fire.
 			selectionMenu.GetComponent<GUITexture>().texture = null;
@@ -78,7 +75,7 @@ public class MartDonalds : MonoBehaviour
 			PlayerStates.mdPoints += 35;
 			GetComponent<AudioSource>().PlayOneShot(acceptSound);
 			ActionBox.dialogue = "> > You got 1 [[MEAT FLAKES]] - 1 [[CRUMBS]] - AND 1 [SEEDS] FROM THE BURG! WOW!";
-			TextBox.dialogue = RuntimeServices.op_Addition(RuntimeServices.op_Addition("> (CASHIER FOOL) SAYS: \"ENJOY YOUR MEDIBURG! YOU NOW HAVE ", PlayerStates.mdPoints), " MD POINTS! KEEP SAVING UP AND EXCHANGE AT THE NEAREST VENDING UNIT!\"\n");
+			TextBox.dialogue = "> (CASHIER FOOL) SAYS: \"ENJOY YOUR MEDIBURG! YOU NOW HAVE " + PlayerStates.mdPoints + " MD POINTS! KEEP SAVING UP AND EXCHANGE AT THE NEAREST VENDING UNIT!\"\n";
 			selectionMenu.GetComponent<GUITexture>().texture = null;
 			selectionMenu.transform.Find("martDonaldsText").gameObject.SetActive(false);
 			CharacterMotor.canControl = true;
@@ -110,7 +107,7 @@ public class MartDonalds : MonoBehaviour
 			PlayerStates.meats += 1;
 			GetComponent<AudioSource>().PlayOneShot(acceptSound);
 			ActionBox.dialogue = "> You got 1 [[MEAT FLAKES]] - 1 [[CRUMBS]] - AND 1 [SEEDS] FROM THE BURG! WOW!";
-			TextBox.dialogue = RuntimeServices.op_Addition(RuntimeServices.op_Addition("> (CASHIER FOOL) SAYS: \"ENJOY YOUR NEGABURG! YOU NOW HAVE ", PlayerStates.mdPoints), " MD POINTS! KEEP SAVING UP AND EXCHANGE AT THE NEAREST VENDING UNIT!\"\n");
+			TextBox.dialogue = "> (CASHIER FOOL) SAYS: \"ENJOY YOUR NEGABURG! YOU NOW HAVE " + PlayerStates.mdPoints + " MD POINTS! KEEP SAVING UP AND EXCHANGE AT THE NEAREST VENDING UNIT!\"\n";
 			selectionMenu.GetComponent<GUITexture>().texture = null;
 			selectionMenu.transform.Find("martDonaldsText").gameObject.SetActive(false);
 			CharacterMotor.canControl = true;
@@ -139,7 +136,7 @@ public class MartDonalds : MonoBehaviour
 			PlayerStates.mdPoints += 50;
 			GetComponent<AudioSource>().PlayOneShot(acceptSound);
 			ActionBox.dialogue = "> DRINKING THAT SODA GAVE A WHOLE 75 [PISS]! WOW!";
-			TextBox.dialogue = RuntimeServices.op_Addition(RuntimeServices.op_Addition("> (CASHIER FOOL) SAYS: \"ENJOY YOUR SODA! YOU NOW HAVE ", PlayerStates.mdPoints), " MD POINTS! KEEP SAVING UP AND EXCHANGE AT THE NEAREST VENDING UNIT!\"\n");
+			TextBox.dialogue = "> (CASHIER FOOL) SAYS: \"ENJOY YOUR SODA! YOU NOW HAVE " + PlayerStates.mdPoints + " MD POINTS! KEEP SAVING UP AND EXCHANGE AT THE NEAREST VENDING UNIT!\"\n";
 			selectionMenu.GetComponent<GUITexture>().texture = null;
 			selectionMenu.transform.Find("martDonaldsText").gameObject.SetActive(false);
 			CharacterMotor.canControl = true;

@@ -7,8 +7,8 @@ public Texture2D cryptCursor;
 public void Update () {
 	Cursor.SetCursor(cryptCursor, Vector2.zero, CursorMode.ForceSoftware);
 	if (Input.GetButtonDown("Esc")) {
-	// Quit only when not running in the web player; the flag is read by reflection.
-	if (!(bool)typeof(Application).GetProperty("isWebPlayer").GetValue(null, null)) {
+	// Quit only when not running in the web player.
+	if (!Application.isWebPlayer) {
 		Application.Quit();
 		}
 	}
