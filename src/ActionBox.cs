@@ -18,7 +18,7 @@ public class ActionBox : MonoBehaviour
 		if(Application.loadedLevelName != "The Final Showdown")
 		{
 			GUI.skin = guiSkin;
-			GUILayout.BeginArea(new Rect(Screen.width / 2 - 256, (float)0, (float)512, (float)106));
+			GUILayout.BeginArea(new Rect(Screen.width / 2 - 256, 0, 512, 106));
 			GUI.skin.box.wordWrap = true;
 			GUILayout.Box(dialogue);
 			GUILayout.EndArea();

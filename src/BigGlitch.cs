@@ -15,7 +15,7 @@ public class BigGlitch : MonoBehaviour
     {
         // Only collisions with spawned piss objects trigger the complaint, so the name must match
         // the clone's name exactly.
-        if ((other.gameObject.name) == "Piss(Clone)")
+        if (other.gameObject.name == "Piss(Clone)")
         {
             TextBox.dialogue = "> (BIG GLITCH) SAYS: \"ACK! DON\'T DO THAT! HAVE YOU NO DECENCY? UGH!\"";
         }

@@ -9,8 +9,8 @@ public class Bomb : MonoBehaviour
     public virtual IEnumerator Start()
     {
         // Explodes three seconds after the bomb starts, then removes itself so it fires only once.
-        yield return new WaitForSeconds((float)(3));
-        Instantiate(explosion, ((Component)(this)).gameObject.transform.position, ((Component)(this)).gameObject.transform.rotation);
-        Destroy(((Component)(this)).gameObject);
+        yield return new WaitForSeconds(3);
+        Instantiate(explosion, gameObject.transform.position, gameObject.transform.rotation);
+        Destroy(gameObject);
     }
 }

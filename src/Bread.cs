@@ -6,15 +6,15 @@ public class Bread : MonoBehaviour
 {
     public GameObject breadBush;
     private int dayPlanted;
-    private string saveday = (string.Empty);
-    private string saveplot = (string.Empty);
+    private string saveday = string.Empty;
+    private string saveplot = string.Empty;
     public virtual void Start()
     {
-        saveday = SaveName.id(((Component)(this)).gameObject, "dayPlanted");
-        saveplot = SaveName.id(((Component)(this)).gameObject, "foodPlanted");
-        if ((PlayerPrefs.GetString(saveplot)) != "Bread")
+        saveday = SaveName.id(gameObject, "dayPlanted");
+        saveplot = SaveName.id(gameObject, "foodPlanted");
+        if (PlayerPrefs.GetString(saveplot) != "Bread")
         {
-            ((Component)(this)).gameObject.SetActive(false);
+            gameObject.SetActive(false);
         }
     }
 
@@ -24,8 +24,8 @@ public class Bread : MonoBehaviour
     /// </summary>
     public virtual void OnEnable()
     {
-        dayPlanted = ((int)(Schedule.day));
-        PlayerPrefs.SetInt(saveday, ((int)(dayPlanted)));
+        dayPlanted = Schedule.day;
+        PlayerPrefs.SetInt(saveday, dayPlanted);
         PlayerPrefs.SetString(saveplot, "Bread");
     }
 
@@ -33,11 +33,11 @@ public class Bread : MonoBehaviour
     {
         // Ripens once more than three days have passed, so bread planted on day 5 appears on day
         // 9, not day 8.
-        if ((PlayerPrefs.GetInt(saveday, ((int)(dayPlanted)))) < ((int)(Schedule.day)) - 3)
+        if (PlayerPrefs.GetInt(saveday, dayPlanted) < Schedule.day - 3)
         {
             breadBush.SetActive(true);
             ActionBox.dialogue = "> CHECK YOUR GARDEN! NEW FOOD APPEARS.";
-            ((Component)(this)).gameObject.SetActive(false);
+            gameObject.SetActive(false);
             // Clearing both keys frees the plot, so the next planting starts from a fresh date.
             PlayerPrefs.DeleteKey(saveday);
             PlayerPrefs.DeleteKey(saveplot);

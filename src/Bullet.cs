@@ -10,7 +10,7 @@ public class Bullet : MonoBehaviour
     public GameObject explosion;
     public Bullet()
     {
-        speed = (128f);
+        speed = 128f;
     }
 
     /// <summary>
@@ -19,13 +19,13 @@ public class Bullet : MonoBehaviour
     /// </summary>
     public virtual IEnumerator Start()
     {
-        if ((bool)(GameObject.Find("DendyShip(Clone)")))
+        if (GameObject.Find("DendyShip(Clone)"))
         {
             target = GameObject.Find("DendyShip(Clone)").transform;
-            ((Component)(this)).transform.LookAt(target);
+            transform.LookAt(target);
         }
-        yield return new WaitForSeconds((float)(5));
-        Destroy(((Component)(this)).gameObject);
+        yield return new WaitForSeconds(5);
+        Destroy(gameObject);
     }
 
     /// <summary>
@@ -33,7 +33,7 @@ public class Bullet : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        ((Component)(this)).transform.position = ((Component)(this)).transform.position + Time.deltaTime * speed * ((Component)(this)).transform.forward;
+        transform.position = transform.position + Time.deltaTime * speed * transform.forward;
     }
 
     /// <summary>
@@ -41,7 +41,7 @@ public class Bullet : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter()
     {
-        Instantiate(explosion, ((Component)(this)).gameObject.transform.position, ((Component)(this)).gameObject.transform.rotation);
-        Destroy(((Component)(this)).gameObject);
+        Instantiate(explosion, gameObject.transform.position, gameObject.transform.rotation);
+        Destroy(gameObject);
     }
 }

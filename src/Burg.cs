@@ -16,9 +16,9 @@ public class Burg : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        float fDistance = Vector3.Distance(player.transform.position, ((Component)(this)).transform.position);
+        float fDistance = Vector3.Distance(player.transform.position, transform.position);
         // Clicks from farther than 6 units are ignored.
-        if ((fDistance) > 6)
+        if (fDistance > 6)
         {
             return;
         }
@@ -31,12 +31,12 @@ public class Burg : MonoBehaviour
         PlayerStates.piss += 25;
         ActionBox.dialogue = "> You got 2 [[MEAT FLAKES]] - 2 [[CRUMBS]] - AND 2 [SEEDS] FROM THE BURG! WOW!";
         // The new totals are written at once, so the reward survives a quit before any later save.
-        PlayerPrefs.SetInt("Seeds", ((int)(PlayerStates.seeds)));
-        PlayerPrefs.SetInt("Crumbs", ((int)(PlayerStates.crumbs)));
-        PlayerPrefs.SetInt("Meats", ((int)(PlayerStates.meats)));
-        PlayerPrefs.SetInt("savedHunger", ((int)(PlayerStates.hunger)));
-        PlayerPrefs.SetInt("savedPiss", ((int)(PlayerStates.piss)));
+        PlayerPrefs.SetInt("Seeds", PlayerStates.seeds);
+        PlayerPrefs.SetInt("Crumbs", PlayerStates.crumbs);
+        PlayerPrefs.SetInt("Meats", PlayerStates.meats);
+        PlayerPrefs.SetInt("savedHunger", PlayerStates.hunger);
+        PlayerPrefs.SetInt("savedPiss", (int)PlayerStates.piss);
         // Destroyed after one use, so each burg pays out only once.
-        Destroy(((Component)(this)).gameObject);
+        Destroy(gameObject);
     }
 }

@@ -16,15 +16,15 @@ public class CartSpawn : MonoBehaviour
     {
         // Spawns the first cart at once, then one every waitTime seconds. Clearing canSpawn pauses
         // spawning without cancelling the repeat.
-        InvokeRepeating("SpawnCart", (float)(0), waitTime);
+        InvokeRepeating("SpawnCart", 0, waitTime);
     }
 
     public virtual void SpawnCart()
     {
-        bool shouldSpawn = (true);
-        if ((canSpawn) == shouldSpawn)
+        bool shouldSpawn = true;
+        if (canSpawn == shouldSpawn)
         {
-            Instantiate(dendyCart, ((Component)(this)).gameObject.transform.position, ((Component)(this)).gameObject.transform.rotation);
+            Instantiate(dendyCart, gameObject.transform.position, gameObject.transform.rotation);
         }
     }
 }

@@ -7,9 +7,9 @@ public class CityGrateAlphaState : MonoBehaviour
     public virtual void Start()
     {
         // The grate stays hidden unless its saved flag is set, and a missing key counts as closed.
-        if ((PlayerPrefs.GetString("CityGrateAlphaOpen", "False")) == "False")
+        if (PlayerPrefs.GetString("CityGrateAlphaOpen", "False") == "False")
         {
-            ((Component)(this)).gameObject.SetActive(false);
+            gameObject.SetActive(false);
         }
     }
 }

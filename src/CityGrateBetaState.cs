@@ -7,9 +7,9 @@ public class CityGrateBetaState : MonoBehaviour
     public virtual void Start()
     {
         // Hidden until the saved flag opens it, and a missing key counts as closed.
-        if ((PlayerPrefs.GetString("CityGrateBetaOpen", "False")) == "False")
+        if (PlayerPrefs.GetString("CityGrateBetaOpen", "False") == "False")
         {
-            ((Component)(this)).gameObject.SetActive(false);
+            gameObject.SetActive(false);
         }
     }
 }

@@ -7,9 +7,9 @@ public class CityGrateOmegaState : MonoBehaviour
     public virtual void Start()
     {
         // Hidden unless the saved flag marks it open, and a missing key counts as closed.
-        if ((PlayerPrefs.GetString("CityGrateOmegaOpen", "False")) == "False")
+        if (PlayerPrefs.GetString("CityGrateOmegaOpen", "False") == "False")
         {
-            ((Component)(this)).gameObject.SetActive(false);
+            gameObject.SetActive(false);
         }
     }
 }

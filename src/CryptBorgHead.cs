@@ -15,17 +15,17 @@ public class CryptBorgHead : MonoBehaviour
         player = GameObject.Find("First Person Controller(Clone)");
         manager = GameObject.Find("Manager(Clone)");
         // The implant appears only after it is unlocked, and a missing key counts as unavailable.
-        if ((PlayerPrefs.GetString("cyborgImplantAvailable", "False")) == "False")
+        if (PlayerPrefs.GetString("cyborgImplantAvailable", "False") == "False")
         {
-            ((Component)(this)).gameObject.SetActive(false);
+            gameObject.SetActive(false);
         }
     }
 
     public virtual void OnMouseDown()
     {
         // Same 6-unit reach as the other clickable objects.
-        float fDistance = Vector3.Distance(((Component)(this)).gameObject.transform.position, player.gameObject.transform.position);
-        if ((fDistance) > 6)
+        float fDistance = Vector3.Distance(gameObject.transform.position, player.gameObject.transform.position);
+        if (fDistance > 6)
         {
             return;
         }
@@ -39,6 +39,6 @@ public class CryptBorgHead : MonoBehaviour
         PlayerPrefs.SetString("porpGone", "True");
         TextBox.dialogue = "> (P.O.R.P.) SAYS: \"THIS BODY, FREE OF FLAWS- A FORCE AGAINST ORGANIC DECAY- WILL MAKE US ONE. YOU MUST GO NOW ON YOUR JOURNEY. I HAVE MORE IMPORTANT PLACES TO CONVERT NOW.\"";
         ActionBox.dialogue = "> YOU\'RE A CYBORG NOW! YOU HAVE INCREASED PHYSICAL ABILITY, CAN HACK, AND PISS OIL! THE EXCITEMENT WILL NEVER END...";
-        ((Component)(this)).gameObject.SetActive(false);
+        gameObject.SetActive(false);
     }
 }

@@ -18,13 +18,13 @@ public class CryptOfficesBeam : MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider other)
     {
-        if ((other.gameObject.name) == "First Person Controller(Clone)")
+        if (other.gameObject.name == "First Person Controller(Clone)")
         {
             // Fades out and waits one second so the teleport happens off screen, then fades back
             // in.
             Camera.main.SendMessage("fadeOut");
-            yield return new WaitForSeconds((float)(1));
-            player.transform.position = new Vector3((float)((-(4))), (float)((-(3))), (float)((-(39))));
+            yield return new WaitForSeconds(1);
+            player.transform.position = new Vector3(-4, -3, -39);
             Quaternion rotation = player.transform.rotation;
             rotation.y = 0f;
             player.transform.rotation = rotation;

@@ -16,28 +16,28 @@ public class CuriosityShop : MonoBehaviour
     /// Static so the display items can read what has been sold.
     /// </summary>
     [NonSerialized]
-    public static bool hasCPendant = (false);
+    public static bool hasCPendant = false;
     [NonSerialized]
-    public static bool hasCBug = (false);
+    public static bool hasCBug = false;
     [NonSerialized]
-    public static bool hasCWallet = (false);
+    public static bool hasCWallet = false;
     public AudioClip acceptSound;
     public AudioClip cancelSound;
     public virtual void Start()
     {
         // Start only ever sets these flags to true. Being static, they keep their value across
         // scene loads.
-        if ((PlayerPrefs.GetString("boughtCBug", "false")) == "true")
+        if (PlayerPrefs.GetString("boughtCBug", "false") == "true")
         {
-            hasCBug = ((bool)(((bool)(true))));
+            hasCBug = true;
         }
-        if ((PlayerPrefs.GetString("boughtCPendant", "false")) == "true")
+        if (PlayerPrefs.GetString("boughtCPendant", "false") == "true")
         {
-            hasCPendant = ((bool)(((bool)(true))));
+            hasCPendant = true;
         }
-        if ((PlayerPrefs.GetString("boughtCWallet", "false")) == "true")
+        if (PlayerPrefs.GetString("boughtCWallet", "false") == "true")
         {
-            hasCWallet = ((bool)(((bool)(true))));
+            hasCWallet = true;
         }
         selectionMenu = GameObject.Find("curiosityShopMenu");
         player = GameObject.Find("First Person Controller(Clone)");
@@ -51,11 +51,11 @@ public class CuriosityShop : MonoBehaviour
         {
             PlayerStates.bugs++;
             PlayerStates.gold -= 10;
-            ((Component)(this)).GetComponent<AudioSource>().PlayOneShot(acceptSound);
+            GetComponent<AudioSource>().PlayOneShot(acceptSound);
             TextBox.dialogue = "> (CURIOSITY SHOP GUY) SAYS: \"AH! THE ELUSIVE GOLD BUG! VERY RARE- ENJOY IT!\"\n";
             // Below 10 bugs the count shows as N of 10. At 10 or more the temple message shows
             // instead.
-            if ((PlayerStates.bugs) < 10)
+            if (PlayerStates.bugs < 10)
             {
                 ActionBox.dialogue = "> YOU FOUND A [GOLD BUG]! IT HAS BEEN SENT TO YOUR HOUSE. YOU NOW HAVE " + PlayerStates.bugs + " [GOLD BUG] OF 10 COLLECTED!\n";
             }
@@ -67,13 +67,13 @@ public class CuriosityShop : MonoBehaviour
             // twice.
             hasCBug = true;
             PlayerPrefs.SetString("boughtCBug", "true");
-            PlayerPrefs.SetInt("Bugs", ((int)(PlayerStates.bugs)));
-            PlayerPrefs.SetInt("Gold", ((int)(PlayerStates.gold)));
+            PlayerPrefs.SetInt("Bugs", PlayerStates.bugs);
+            PlayerPrefs.SetInt("Gold", PlayerStates.gold);
             // Each outcome closes the menu: it clears the background, hides the text and returns
             // movement.
-            selectionMenu.GetComponent<UnityEngine.GUITexture>().texture = ((UnityEngine.Texture)(null));
-            ((Component)(selectionMenu.transform.Find("curiosityShopText"))).gameObject.SetActive(false);
-            CharacterMotor.canControl = ((bool)(((bool)(true))));
+            selectionMenu.GetComponent<GUITexture>().texture = null;
+            selectionMenu.transform.Find("curiosityShopText").gameObject.SetActive(false);
+            CharacterMotor.canControl = true;
         }
         else
         {
@@ -81,10 +81,10 @@ public class CuriosityShop : MonoBehaviour
             if (selectionMenu.transform.Find("curiosityShopText").gameObject.activeSelf && PlayerStates.gold < 10 && !hasCBug && Input.GetKeyDown("1"))
             {
                 TextBox.dialogue = "> (CURIOSITY SHOP GUY) SAYS: \"YOU\'RE A BIT SHORT ON GOLD! COME BACK LATER, WILL YA!\"\n";
-                ((Component)(this)).GetComponent<AudioSource>().PlayOneShot(cancelSound);
-                selectionMenu.GetComponent<UnityEngine.GUITexture>().texture = ((UnityEngine.Texture)(null));
-                ((Component)(selectionMenu.transform.Find("curiosityShopText"))).gameObject.SetActive(false);
-                CharacterMotor.canControl = ((bool)(((bool)(true))));
+                GetComponent<AudioSource>().PlayOneShot(cancelSound);
+                selectionMenu.GetComponent<GUITexture>().texture = null;
+                selectionMenu.transform.Find("curiosityShopText").gameObject.SetActive(false);
+                CharacterMotor.canControl = true;
             }
         }
         // The wallet is paid in bones, not gold.
@@ -94,25 +94,25 @@ public class CuriosityShop : MonoBehaviour
             PlayerStates.bones -= 5;
             hasCWallet = true;
             PlayerPrefs.SetString("boughtCWallet", "true");
-            ((Component)(this)).GetComponent<AudioSource>().PlayOneShot(acceptSound);
+            GetComponent<AudioSource>().PlayOneShot(acceptSound);
             TextBox.dialogue = "> (CURIOSITY SHOP GUY) SAYS: \"AH! A NEW WALLET WILL ALLOW YOU TO CARRY ANOTHER 100 [GOLD]! THESE ARE VERY RARE- ENJOY IT!\"\n";
             // Each wallet adds 100 to the gold cap, so with 2 wallets the message reads 200.
             ActionBox.dialogue = "> YOU GOT ANOTHER WALLET! YOU CAN NOW CARRY UP TO " + (100 * PlayerStates.wallet) + " [GOLD]! BETTER GET COLLECTING!";
-            PlayerPrefs.SetInt("Wallets", ((int)(PlayerStates.wallet)));
-            PlayerPrefs.SetInt("Bones", ((int)(PlayerStates.bones)));
-            selectionMenu.GetComponent<UnityEngine.GUITexture>().texture = ((UnityEngine.Texture)(null));
-            ((Component)(selectionMenu.transform.Find("curiosityShopText"))).gameObject.SetActive(false);
-            CharacterMotor.canControl = ((bool)(((bool)(true))));
+            PlayerPrefs.SetInt("Wallets", PlayerStates.wallet);
+            PlayerPrefs.SetInt("Bones", PlayerStates.bones);
+            selectionMenu.GetComponent<GUITexture>().texture = null;
+            selectionMenu.transform.Find("curiosityShopText").gameObject.SetActive(false);
+            CharacterMotor.canControl = true;
         }
         else
         {
             if (selectionMenu.transform.Find("curiosityShopText").gameObject.activeSelf && PlayerStates.bones < 5 && !hasCWallet && Input.GetKeyDown("2"))
             {
                 TextBox.dialogue = "> (CURIOSITY SHOP GUY) SAYS: \"YOU NEED MORE BONES! COME BACK LATER, WILL YA!\"\n";
-                ((Component)(this)).GetComponent<AudioSource>().PlayOneShot(cancelSound);
-                selectionMenu.GetComponent<UnityEngine.GUITexture>().texture = ((UnityEngine.Texture)(null));
-                ((Component)(selectionMenu.transform.Find("curiosityShopText"))).gameObject.SetActive(false);
-                CharacterMotor.canControl = ((bool)(((bool)(true))));
+                GetComponent<AudioSource>().PlayOneShot(cancelSound);
+                selectionMenu.GetComponent<GUITexture>().texture = null;
+                selectionMenu.transform.Find("curiosityShopText").gameObject.SetActive(false);
+                CharacterMotor.canControl = true;
             }
         }
         // The pendant counts as a relic. Starting from 3 relics, buying it gives 4 and shows "4
@@ -121,9 +121,9 @@ public class CuriosityShop : MonoBehaviour
         {
             PlayerStates.gold -= 150;
             PlayerStates.relics++;
-            ((Component)(this)).GetComponent<AudioSource>().PlayOneShot(acceptSound);
+            GetComponent<AudioSource>().PlayOneShot(acceptSound);
             // Five or more relics shows the completion message instead of the count.
-            if ((PlayerStates.relics) <= 4)
+            if (PlayerStates.relics <= 4)
             {
                 ActionBox.dialogue = "> YOU HAVE " + PlayerStates.relics + " [GODDESS RELICS] OUT OF 5! KEEP GOING!";
             }
@@ -133,32 +133,32 @@ public class CuriosityShop : MonoBehaviour
             }
             TextBox.dialogue = "> (CURIOSITY SHOP GUY) SAYS: \"AH! I FOUND THIS ONE ON A DEAD PRIEST. WHAT? DON\'T BE RIDICULOUS. IT\'S NOT CURSED OR ANYTHING...\"";
             hasCPendant = true;
-            PlayerPrefs.SetInt("Relics", ((int)(PlayerStates.relics)));
+            PlayerPrefs.SetInt("Relics", PlayerStates.relics);
             PlayerPrefs.SetString("boughtCPendant", "true");
-            PlayerPrefs.SetInt("Gold", ((int)(PlayerStates.gold)));
-            selectionMenu.GetComponent<UnityEngine.GUITexture>().texture = ((UnityEngine.Texture)(null));
-            ((Component)(selectionMenu.transform.Find("curiosityShopText"))).gameObject.SetActive(false);
-            CharacterMotor.canControl = ((bool)(((bool)(true))));
+            PlayerPrefs.SetInt("Gold", PlayerStates.gold);
+            selectionMenu.GetComponent<GUITexture>().texture = null;
+            selectionMenu.transform.Find("curiosityShopText").gameObject.SetActive(false);
+            CharacterMotor.canControl = true;
         }
         else
         {
             if (selectionMenu.transform.Find("curiosityShopText").gameObject.activeSelf && PlayerStates.gold < 150 && !hasCPendant && Input.GetKeyDown("3"))
             {
                 TextBox.dialogue = "> (CURIOSITY SHOP GUY) SAYS: \"YOU\'RE A BIT SHORT ON GOLD! COME BACK LATER, WILL YA!\"\n";
-                ((Component)(this)).GetComponent<AudioSource>().PlayOneShot(cancelSound);
-                selectionMenu.GetComponent<UnityEngine.GUITexture>().texture = ((UnityEngine.Texture)(null));
-                ((Component)(selectionMenu.transform.Find("curiosityShopText"))).gameObject.SetActive(false);
-                CharacterMotor.canControl = ((bool)(((bool)(true))));
+                GetComponent<AudioSource>().PlayOneShot(cancelSound);
+                selectionMenu.GetComponent<GUITexture>().texture = null;
+                selectionMenu.transform.Find("curiosityShopText").gameObject.SetActive(false);
+                CharacterMotor.canControl = true;
             }
         }
         // Key 4 closes the menu without buying.
         if (selectionMenu.transform.Find("curiosityShopText").gameObject.activeSelf && Input.GetKeyDown("4"))
         {
             TextBox.dialogue = "> (CURIOSITY SHOP GUY) SAYS: \"COME AGAIN SOME OTHER TIME!\"\n";
-            ((Component)(this)).GetComponent<AudioSource>().PlayOneShot(cancelSound);
-            selectionMenu.GetComponent<UnityEngine.GUITexture>().texture = ((UnityEngine.Texture)(null));
-            ((Component)(selectionMenu.transform.Find("curiosityShopText"))).gameObject.SetActive(false);
-            CharacterMotor.canControl = ((bool)(((bool)(true))));
+            GetComponent<AudioSource>().PlayOneShot(cancelSound);
+            selectionMenu.GetComponent<GUITexture>().texture = null;
+            selectionMenu.transform.Find("curiosityShopText").gameObject.SetActive(false);
+            CharacterMotor.canControl = true;
         }
     }
 
@@ -166,29 +166,29 @@ public class CuriosityShop : MonoBehaviour
     {
         // The menu opens only while its text is hidden, so clicking an open shop does not reopen
         // it.
-        bool isShopActive = (true);
-        float fDistance = Vector3.Distance(((Component)(this)).gameObject.transform.position, player.transform.position);
-        if ((fDistance) > 6)
+        bool isShopActive = true;
+        float fDistance = Vector3.Distance(gameObject.transform.position, player.transform.position);
+        if (fDistance > 6)
         {
             return;
         }
         if (selectionMenu.transform.Find("curiosityShopText").gameObject.activeSelf != isShopActive)
         {
             TextBox.dialogue = "> (CURIOSITY SHOP GUY) SAYS: \"WELCOME TO MY SHOP! TAKE A LOOK AROUND!\"\n";
-            ((Component)(this)).GetComponent<AudioSource>().Play();
-            selectionMenu.GetComponent<UnityEngine.GUITexture>().texture = ((UnityEngine.Texture)(backgroundTexture));
-            ((Component)(selectionMenu.transform.Find("curiosityShopText"))).gameObject.SetActive(true);
+            GetComponent<AudioSource>().Play();
+            selectionMenu.GetComponent<GUITexture>().texture = backgroundTexture;
+            selectionMenu.transform.Find("curiosityShopText").gameObject.SetActive(true);
             // Movement stays locked while the menu is open, and every closing path re-enables it.
-            CharacterMotor.canControl = ((bool)(((bool)(false))));
+            CharacterMotor.canControl = false;
         }
         // Once all three items are sold, the menu opened just above is closed again at once.
         if (hasCBug == isShopActive && hasCWallet == isShopActive && hasCPendant == isShopActive)
         {
             TextBox.dialogue = "> (CURIOSITY SHOP GUY) SAYS: \"I HAVE NOTHING LEFT TO SELL! ACK!\"\n";
-            ((Component)(this)).GetComponent<AudioSource>().Play();
-            selectionMenu.GetComponent<UnityEngine.GUITexture>().texture = ((UnityEngine.Texture)(null));
-            ((Component)(selectionMenu.transform.Find("curiosityShopText"))).gameObject.SetActive(false);
-            CharacterMotor.canControl = ((bool)(((bool)(true))));
+            GetComponent<AudioSource>().Play();
+            selectionMenu.GetComponent<GUITexture>().texture = null;
+            selectionMenu.transform.Find("curiosityShopText").gameObject.SetActive(false);
+            CharacterMotor.canControl = true;
         }
     }
 }

@@ -13,18 +13,18 @@ public class CuriosityShopItems : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool shouldBeDestroyed = (true);
+        bool shouldBeDestroyed = true;
         if (CuriosityShop.hasCBug == shouldBeDestroyed)
         {
-            Destroy(((UnityEngine.Object)(bug)));
+            Destroy(bug);
         }
         if (CuriosityShop.hasCPendant == shouldBeDestroyed)
         {
-            Destroy(((UnityEngine.Object)(pendant)));
+            Destroy(pendant);
         }
         if (CuriosityShop.hasCWallet == shouldBeDestroyed)
         {
-            Destroy(((UnityEngine.Object)(wallet)));
+            Destroy(wallet);
         }
     }
 }

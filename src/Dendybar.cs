@@ -45,7 +45,7 @@ public class Dendybar : MonoBehaviour
 			// The soda costs 15 gold and sets piss to maxPiss instead of adding to it. For
 			// example, 20 gold becomes 5.
 			PlayerStates.gold -= 15;
-			PlayerStates.piss = (float)PlayerStates.maxPiss;
+			PlayerStates.piss = PlayerStates.maxPiss;
 			GetComponent<AudioSource>().PlayOneShot(acceptSound);
 			ActionBox.dialogue = "> DRINKING THAT SODA MAXED OUT YOUR PISS! WHAT A DREAM...";
 			TextBox.dialogue = "> (DENDYGAR) SAYS: \"I MADE THAT SODA, JUST FOR YOU...\"\n";

@@ -10,7 +10,7 @@ public class DetectiveJoe : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		player = GameObject.Find("First Person Controller(Clone)") as GameObject;
+		player = GameObject.Find("First Person Controller(Clone)");
 	}
 	
 	public virtual void OnMouseDown()

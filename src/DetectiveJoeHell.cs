@@ -19,7 +19,7 @@ public class DetectiveJoeHell : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		player = GameObject.Find("First Person Controller(Clone)") as GameObject;
+		player = GameObject.Find("First Person Controller(Clone)");
 		// Falls back to the current static value when no key is saved, so a value from an earlier
 		// scene survives a missing save.
 		detectiveTalkedTo = UnityEngine.PlayerPrefs.GetInt("DetectiveTalkedTo", detectiveTalkedTo);

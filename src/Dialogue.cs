@@ -16,7 +16,7 @@ public class Dialogue : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		player = GameObject.Find("First Person Controller(Clone)") as GameObject;
+		player = GameObject.Find("First Person Controller(Clone)");
 		this.glitchClip = (AudioClip)Resources.Load("Glitch");
 		if (PlayerStates.worldDebugged == "True" && this.GetComponent<Renderer>())
 		{

@@ -34,7 +34,7 @@ public class Door : MonoBehaviour
 	public virtual IEnumerator OnMouseDown()
 	{
 		var isUnlocked= true;
-		player = GameObject.Find("First Person Controller(Clone)") as GameObject;
+		player = GameObject.Find("First Person Controller(Clone)");
 		var playerDistance = Vector3.Distance(player.transform.position, this.transform.position);
 		if (this.unlocked == isUnlocked && playerDistance <= 6)
 		{

@@ -73,7 +73,7 @@ public class FinalBattle : MonoBehaviour
         // Resets the stat and stores it in PlayerPrefs right away, so the cleared value persists
         // even if the scene is left partway through.
         PlayerStates.piss = 0;
-        PlayerPrefs.SetInt("savedPiss", (int) PlayerStates.piss);
+        PlayerPrefs.SetInt("savedPiss", (int)PlayerStates.piss);
         TextBox.dialogue = "> (GODDESS MORONIA) SAYS: \"WE MADE IT! WHAT A MISERABLE PLACE...\"";
         this.GetComponent<AudioSource>().PlayOneShot(this.talkSound);
         // Both the player body and the main camera carry a MouseLook, and both must be off for the
@@ -102,7 +102,7 @@ public class FinalBattle : MonoBehaviour
         // Waits a quarter second before switching the spawner off, so the clone has run a few
         // frames and let some carts out before the pause.
         yield return new WaitForSeconds(0.25f);
-        ((CartSpawn) this.cartSpawn1.GetComponent(typeof(CartSpawn))).canSpawn = false;
+        this.cartSpawn1.GetComponent<CartSpawn>().canSpawn = false;
         yield return new WaitForSeconds(2f);
         TextBox.dialogue = "> (GODDESS MORONIA) SAYS: \"DID YOU SEE THAT? WHAT WAS THAT THING?!\"";
         this.GetComponent<AudioSource>().PlayOneShot(this.talkSound);
@@ -119,7 +119,7 @@ public class FinalBattle : MonoBehaviour
         TextBox.dialogue = "> (GODDESS MORONIA) SAYS: \"THIS IS IT! GET READY!\"";
         this.GetComponent<AudioSource>().PlayOneShot(this.talkSound);
         yield return new WaitForSeconds(3f);
-        ((CartSpawn) this.cartSpawn1.GetComponent(typeof(CartSpawn))).canSpawn = true;
+        this.cartSpawn1.GetComponent<CartSpawn>().canSpawn = true;
         UnityEngine.Object.Instantiate(this.cartSpawn2, this.cartSpawn2.transform.position, this.cartSpawn2.transform.rotation);
         this.cartSpawn2 = GameObject.Find("CartSpawn2(Clone)");
         yield return new WaitForSeconds(5f);
@@ -139,7 +139,7 @@ public class FinalBattle : MonoBehaviour
         this.landingPointStart = GameObject.Find("Landing Start Point").transform;
         yield return new WaitForSeconds(5f);
         this.dendyShipObj.transform.position = this.landingPointStart.position;
-        ((DendyShip) this.dendyShipObj.GetComponent(typeof(DendyShip))).stage = 2;
+        this.dendyShipObj.GetComponent<DendyShip>().stage = 2;
         yield return new WaitForSeconds(2f);
         TextBox.dialogue = "> (GODDESS MORONIA) SAYS: \"HE'S LANDING! ACK! SHOOT HIM! JUST SHOOT HIM!\"";
         this.GetComponent<AudioSource>().PlayOneShot(this.talkSound);
@@ -153,26 +153,26 @@ public class FinalBattle : MonoBehaviour
         TextBox.dialogue = "> (DENDYGAR) SAYS: \"SORRY. PLEASE TRY AND UNDERSTAND- ANYWAY, NOW THAT I'M BACK, I GUESS YOU HAVE TO DIE. SORRY AGAIN.\"";
         this.dendyShipObj.GetComponent<AudioSource>().PlayOneShot(this.dendyTalkSound);
         yield return new WaitForSeconds(3f);
-        ((DendyShip) this.dendyShipObj.GetComponent(typeof(DendyShip))).stage = 3;
+        this.dendyShipObj.GetComponent<DendyShip>().stage = 3;
         yield return new WaitForSeconds(2f);
         TextBox.dialogue = "> (GODDESS MORONIA) SAYS: \"SERIOUSLY? ARE YOU FOR REAL? I HATE THIS GUY, KILL HIM!\"";
         this.GetComponent<AudioSource>().PlayOneShot(this.talkSound);
         this.dendyBombStart = GameObject.Find("DendyBombStart").transform;
         yield return new WaitForSeconds(2f);
         this.dendyShipObj.transform.position = this.dendyBombStart.position;
-        ((DendyShip) this.dendyShipObj.GetComponent(typeof(DendyShip))).stage = 4;
+        this.dendyShipObj.GetComponent<DendyShip>().stage = 4;
         yield return new WaitForSeconds(2f);
         this.dendyBombStart = GameObject.Find("DendyBomb2Start").transform;
         yield return new WaitForSeconds(1f);
         this.dendyShipObj.transform.position = this.dendyBombStart.position;
-        ((DendyShip) this.dendyShipObj.GetComponent(typeof(DendyShip))).stage = 5;
+        this.dendyShipObj.GetComponent<DendyShip>().stage = 5;
         yield return new WaitForSeconds(2f);
         // Found once and kept in a local, unlike dendyBombStart, which is looked up again before
         // every pass.
         dendy1End = GameObject.Find("DendyEnd1").transform;
         yield return new WaitForSeconds(1f);
         this.dendyShipObj.transform.position = dendy1End.position;
-        ((DendyShip) this.dendyShipObj.GetComponent(typeof(DendyShip))).stage = 6;
+        this.dendyShipObj.GetComponent<DendyShip>().stage = 6;
         yield return new WaitForSeconds(3f);
         // The bombing pass 4, 5, 6 repeats three more times below, four passes in all, each moving
         // the ship to DendyBombStart, then DendyBomb2Start, then DendyEnd1.
@@ -181,45 +181,45 @@ public class FinalBattle : MonoBehaviour
         TextBox.dialogue = "> (GODDESS MORONIA) SAYS: \"OH, HOW CREATIVE. HE'S RUNNING LOOPS- TALK ABOUT ANNOYING! WELL, KEEP SHOOTING.\"";
         this.GetComponent<AudioSource>().PlayOneShot(this.talkSound);
         this.dendyShipObj.transform.position = this.dendyBombStart.position;
-        ((DendyShip) this.dendyShipObj.GetComponent(typeof(DendyShip))).stage = 4;
+        this.dendyShipObj.GetComponent<DendyShip>().stage = 4;
         yield return new WaitForSeconds(2f);
         this.dendyBombStart = GameObject.Find("DendyBomb2Start").transform;
         yield return new WaitForSeconds(1f);
         this.dendyShipObj.transform.position = this.dendyBombStart.position;
-        ((DendyShip) this.dendyShipObj.GetComponent(typeof(DendyShip))).stage = 5;
+        this.dendyShipObj.GetComponent<DendyShip>().stage = 5;
         yield return new WaitForSeconds(3f);
         this.dendyShipObj.transform.position = dendy1End.position;
-        ((DendyShip) this.dendyShipObj.GetComponent(typeof(DendyShip))).stage = 6;
+        this.dendyShipObj.GetComponent<DendyShip>().stage = 6;
         yield return new WaitForSeconds(3f);
         TextBox.dialogue = "> (GODDESS MORONIA) SAYS: \"HEY DENDYGAR! THIS ISN'T HOW YOU DO A BOSS FIGHT! COME BACK DOWN- SERIOUSLY!\"";
         this.GetComponent<AudioSource>().PlayOneShot(this.talkSound);
         this.dendyBombStart = GameObject.Find("DendyBombStart").transform;
         yield return new WaitForSeconds(2f);
         this.dendyShipObj.transform.position = this.dendyBombStart.position;
-        ((DendyShip) this.dendyShipObj.GetComponent(typeof(DendyShip))).stage = 4;
+        this.dendyShipObj.GetComponent<DendyShip>().stage = 4;
         yield return new WaitForSeconds(2f);
         this.dendyBombStart = GameObject.Find("DendyBomb2Start").transform;
         yield return new WaitForSeconds(1f);
         this.dendyShipObj.transform.position = this.dendyBombStart.position;
-        ((DendyShip) this.dendyShipObj.GetComponent(typeof(DendyShip))).stage = 5;
+        this.dendyShipObj.GetComponent<DendyShip>().stage = 5;
         yield return new WaitForSeconds(3f);
         this.dendyShipObj.transform.position = dendy1End.position;
-        ((DendyShip) this.dendyShipObj.GetComponent(typeof(DendyShip))).stage = 6;
+        this.dendyShipObj.GetComponent<DendyShip>().stage = 6;
         yield return new WaitForSeconds(3f);
         TextBox.dialogue = "> (GODDESS MORONIA) SAYS: \"CAN HE HEAR US? IS HE JUST GONNA KEEP SPINNING IN CIRCLES? HOW IMMATURE.\"";
         this.GetComponent<AudioSource>().PlayOneShot(this.talkSound);
         this.dendyBombStart = GameObject.Find("DendyBombStart").transform;
         yield return new WaitForSeconds(2f);
         this.dendyShipObj.transform.position = this.dendyBombStart.position;
-        ((DendyShip) this.dendyShipObj.GetComponent(typeof(DendyShip))).stage = 4;
+        this.dendyShipObj.GetComponent<DendyShip>().stage = 4;
         yield return new WaitForSeconds(2f);
         this.dendyBombStart = GameObject.Find("DendyBomb2Start").transform;
         yield return new WaitForSeconds(1f);
         this.dendyShipObj.transform.position = this.dendyBombStart.position;
-        ((DendyShip) this.dendyShipObj.GetComponent(typeof(DendyShip))).stage = 5;
+        this.dendyShipObj.GetComponent<DendyShip>().stage = 5;
         yield return new WaitForSeconds(3f);
         this.dendyShipObj.transform.position = dendy1End.position;
-        ((DendyShip) this.dendyShipObj.GetComponent(typeof(DendyShip))).stage = 6;
+        this.dendyShipObj.GetComponent<DendyShip>().stage = 6;
         yield return new WaitForSeconds(5f);
         TextBox.dialogue = "> (GODDESS MORONIA) SAYS: \"WHERE'D HE GO?\"";
         this.GetComponent<AudioSource>().PlayOneShot(this.talkSound);
@@ -230,7 +230,7 @@ public class FinalBattle : MonoBehaviour
         TextBox.dialogue = "> (GODDESS MORONIA) SAYS: \"UH...!\"";
         this.GetComponent<AudioSource>().PlayOneShot(this.fearSound);
         this.dendyShipObj.transform.position = this.landingPointStart.position;
-        ((DendyShip) this.dendyShipObj.GetComponent(typeof(DendyShip))).stage = 2;
+        this.dendyShipObj.GetComponent<DendyShip>().stage = 2;
         yield return new WaitForSeconds(3f);
         TextBox.dialogue = "> (DENDYGAR) SAYS: \"IT'S TOO BAD IT HAD TO END LIKE THIS. OH WELL.\"";
         this.dendyShipObj.GetComponent<AudioSource>().PlayOneShot(this.dendyTalkSound);
@@ -256,9 +256,9 @@ public class FinalBattle : MonoBehaviour
         TextBox.dialogue = "> (DENDYGAR) SAYS: \"LEAVE ME ALONE! I'VE GOT A WORLD TO DESTROY. I'LL BE LEAVING NOW- SORRY AGAIN...\"";
         this.dendyShipObj.GetComponent<AudioSource>().PlayOneShot(this.dendyTalkSound);
         yield return new WaitForSeconds(2f);
-        ((DendyShip) this.dendyShipObj.GetComponent(typeof(DendyShip))).stage = 3;
+        this.dendyShipObj.GetComponent<DendyShip>().stage = 3;
         yield return new WaitForSeconds(0.5f);
-        ((DendyShip) this.dendyShipObj.GetComponent(typeof(DendyShip))).stage = 2;
+        this.dendyShipObj.GetComponent<DendyShip>().stage = 2;
         yield return new WaitForSeconds(1.5f);
         TextBox.dialogue = "> (DENDYGAR) SAYS: \"UM... JUST A MOMENT... LET ME TRY PULLING THIS AGAIN, AND... UGH!\"";
         this.dendyShipObj.GetComponent<AudioSource>().PlayOneShot(this.dendyTalkSound);

@@ -26,7 +26,7 @@ public class GlitchDialogue : MonoBehaviour
         {
             TextBox.dialogue = dialogue;
             // The clip is optional. Without one, only the text is shown.
-            if (clipToPlay != (UnityEngine.Object)null)
+            if (clipToPlay != null)
             {
                 GetComponent<AudioSource>().PlayOneShot(clipToPlay);
             }

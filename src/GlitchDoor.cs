@@ -29,11 +29,11 @@ public class GlitchDoor : MonoBehaviour
 
 	public virtual IEnumerator OnMouseDown()
 	{
-		player = GameObject.Find("First Person Controller(Clone)").gameObject;
+		player = GameObject.Find("First Person Controller(Clone)");
 		float playerDistance = Vector3.Distance(player.transform.position, transform.position);
 		if (!(playerDistance > 6))
 		{
-			if ((bool)GetComponent<AudioSource>())
+			if (GetComponent<AudioSource>())
 			{
 				GetComponent<AudioSource>().PlayOneShot(doorClip);
 			}

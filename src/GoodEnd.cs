@@ -31,7 +31,7 @@ public class GoodEnd : MonoBehaviour
 		GUI.skin = guiSkin;
 		// Integer half of the screen size minus 256 places a 512x200 area. On 1920x1080 it starts
 		// at (704, 284).
-		GUILayout.BeginArea(new Rect((float)(Screen.width / 2 - 256), (float)(Screen.height / 2 - 256), 512f, 200f));
+		GUILayout.BeginArea(new Rect(Screen.width / 2 - 256, Screen.height / 2 - 256, 512f, 200f));
 		GUI.skin.box.wordWrap = true;
 		GUILayout.Box("THE WORLD IS SAFE FROM DENDYGAR\nYOU SAVED THE DAY!\nOTHER THINGS HAPPENED TOO.\nBUT MOST OF ALL,\nYOUR LIFE NOW HAS MEANING.\n... NOT REALLY.\n\nGOOD END. START NEW GAME.\nPRESS (Z) TO RETURN TO MENU.");
 		GUILayout.EndArea();

@@ -16,7 +16,7 @@ public class HellzoneEndWorldPlay : MonoBehaviour
 		// Fires once all three tears are collected and the end sequence has started.
 		if (PlayerStates.tearOfGodCount == 3 && EndWorldStart.started == flag && !animationPlayed)
 		{
-			if ((bool)GetComponent<Animation>())
+			if (GetComponent<Animation>())
 			{
 				GetComponent<Animation>().Play(endAnimation);
 			}

@@ -47,7 +47,7 @@ public class LeyakDoor : MonoBehaviour
 	{
 		bool flag = true;
 		// The player is found by its spawned clone name on every click.
-		player = GameObject.Find("First Person Controller(Clone)").gameObject;
+		player = GameObject.Find("First Person Controller(Clone)");
 		float playerDistance = Vector3.Distance(player.transform.position, transform.position);
 		// A click from more than 6 units away gets the locked message even when the door is
 		// unlocked.

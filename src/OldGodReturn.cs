@@ -8,7 +8,7 @@ public static GameObject player;
 private bool animationPlayed = false;
 
 public void Start () {
-	player = GameObject.Find("First Person Controller(Clone)").gameObject;
+	player = GameObject.Find("First Person Controller(Clone)");
 }
 
 public void Update () {

@@ -105,7 +105,7 @@ public class PissDoor : MonoBehaviour
 		bool shouldChange = true;
 		
 		// Finds the player.
-		player = GameObject.Find("First Person Controller(Clone)").gameObject;
+		player = GameObject.Find("First Person Controller(Clone)");
 		
 		// Calculates the distance between player and piss door.
 		float playerDistance = Vector3.Distance(player.transform.position, transform.position);

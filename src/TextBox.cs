@@ -15,7 +15,7 @@ public class TextBox : MonoBehaviour
 	public void OnGUI()
 	{
 		GUI.skin = guiSkin;
-		GUILayout.BeginArea(new Rect(Screen.width / 2 - 256, Screen.height - 106, (float)512, (float)106));
+		GUILayout.BeginArea(new Rect(Screen.width / 2 - 256, Screen.height - 106, 512, 106));
 		GUI.skin.box.wordWrap = true;
 		GUILayout.Box(dialogue);
 		GUILayout.EndArea();
