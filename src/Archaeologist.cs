@@ -113,7 +113,6 @@ public class Archaeologist : MonoBehaviour
 	
 	public void OnMouseDown()
 	{
-		bool sel = true;
 		float dist = Vector3.Distance( player.transform.position, transform.position );
 		
 		// The prompt opens only if it is not already showing, and player control stops until Y or
@@ -122,7 +121,7 @@ public class Archaeologist : MonoBehaviour
 		{
 			if( PlayerPrefs.GetString( "CityGrateOmegaOpen", "False" ) == "False" )
 			{
-				if( selectionMenu.transform.Find( "archaeologistText" ).gameObject.activeSelf != sel )
+				if( !selectionMenu.transform.Find( "archaeologistText" ).gameObject.activeSelf )
 				{
 					TextBox.dialogue = "> (ARCHAEOLOGIST) SAYS: \"I AM AN ARCHAEOLOGIST! I WILL DIG UP RUINS FOR YOU AT A LOW, LOW PRICE!\"\n";
 				

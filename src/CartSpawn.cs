@@ -21,8 +21,7 @@ public class CartSpawn : MonoBehaviour
 
     public virtual void SpawnCart()
     {
-        bool shouldSpawn = true;
-        if (canSpawn == shouldSpawn)
+        if (canSpawn)
         {
             Instantiate(dendyCart, gameObject.transform.position, gameObject.transform.rotation);
         }

@@ -166,13 +166,12 @@ public class CuriosityShop : MonoBehaviour
     {
         // The menu opens only while its text is hidden, so clicking an open shop does not reopen
         // it.
-        bool isShopActive = true;
         float fDistance = Vector3.Distance(gameObject.transform.position, player.transform.position);
         if (fDistance > 6)
         {
             return;
         }
-        if (selectionMenu.transform.Find("curiosityShopText").gameObject.activeSelf != isShopActive)
+        if (!selectionMenu.transform.Find("curiosityShopText").gameObject.activeSelf)
         {
             TextBox.dialogue = "> (CURIOSITY SHOP GUY) SAYS: \"WELCOME TO MY SHOP! TAKE A LOOK AROUND!\"\n";
             GetComponent<AudioSource>().Play();
@@ -182,7 +181,7 @@ public class CuriosityShop : MonoBehaviour
             CharacterMotor.canControl = false;
         }
         // Once all three items are sold, the menu opened just above is closed again at once.
-        if (hasCBug == isShopActive && hasCWallet == isShopActive && hasCPendant == isShopActive)
+        if (hasCBug && hasCWallet && hasCPendant)
         {
             TextBox.dialogue = "> (CURIOSITY SHOP GUY) SAYS: \"I HAVE NOTHING LEFT TO SELL! ACK!\"\n";
             GetComponent<AudioSource>().Play();

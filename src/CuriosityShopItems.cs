@@ -13,16 +13,15 @@ public class CuriosityShopItems : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool shouldBeDestroyed = true;
-        if (CuriosityShop.hasCBug == shouldBeDestroyed)
+        if (CuriosityShop.hasCBug)
         {
             Destroy(bug);
         }
-        if (CuriosityShop.hasCPendant == shouldBeDestroyed)
+        if (CuriosityShop.hasCPendant)
         {
             Destroy(pendant);
         }
-        if (CuriosityShop.hasCWallet == shouldBeDestroyed)
+        if (CuriosityShop.hasCWallet)
         {
             Destroy(wallet);
         }

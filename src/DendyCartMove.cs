@@ -25,16 +25,12 @@ public class DendyCartMove : MonoBehaviour
 			if (!(gameObject.transform.position.y >= 32))
 			{
 				target = GameObject.Find("CartEnd1").transform;
-				Quaternion rotation = gameObject.transform.rotation;
-				rotation = Quaternion.Euler(rotation.eulerAngles.x, -135f, rotation.eulerAngles.z);
-				gameObject.transform.rotation = rotation;
+				gameObject.transform.rotation = Quaternion.Euler(gameObject.transform.eulerAngles.x, -135f, gameObject.transform.eulerAngles.z);
 			}
 			else if (!(gameObject.transform.position.y <= 32))
 			{
 				target = GameObject.Find("CartEnd1Low").transform;
-				Quaternion rotation2 = gameObject.transform.rotation;
-				rotation2 = Quaternion.Euler(rotation2.eulerAngles.x, -135f, rotation2.eulerAngles.z);
-				gameObject.transform.rotation = rotation2;
+				gameObject.transform.rotation = Quaternion.Euler(gameObject.transform.eulerAngles.x, -135f, gameObject.transform.eulerAngles.z);
 			}
 		}
 		else if (!(gameObject.transform.position.x <= 0))
@@ -42,16 +38,12 @@ public class DendyCartMove : MonoBehaviour
 			if (!(gameObject.transform.position.y >= 32))
 			{
 				target = GameObject.Find("CartEnd2").transform;
-				Quaternion rotation3 = gameObject.transform.rotation;
-				rotation3 = Quaternion.Euler(rotation3.eulerAngles.x, 135f, rotation3.eulerAngles.z);
-				gameObject.transform.rotation = rotation3;
+				gameObject.transform.rotation = Quaternion.Euler(gameObject.transform.eulerAngles.x, 135f, gameObject.transform.eulerAngles.z);
 			}
 			else if (!(gameObject.transform.position.y <= 32))
 			{
 				target = GameObject.Find("CartEnd2Low").transform;
-				Quaternion rotation4 = gameObject.transform.rotation;
-				rotation4 = Quaternion.Euler(rotation4.eulerAngles.x, 135f, rotation4.eulerAngles.z);
-				gameObject.transform.rotation = rotation4;
+				gameObject.transform.rotation = Quaternion.Euler(gameObject.transform.eulerAngles.x, 135f, gameObject.transform.eulerAngles.z);
 			}
 		}
 	}

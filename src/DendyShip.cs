@@ -48,7 +48,6 @@ public class DendyShip : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (stage == 1)
 		{
 			transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
@@ -74,7 +73,7 @@ public class DendyShip : MonoBehaviour
 			target = GameObject.Find("DendyBombEnd").transform;
 			// canBomb is cleared right after the coroutine starts and is restored 0.35 s later. In
 			// stages 4 and 5 this drops one bomb every 0.35 s.
-			if (canBomb == flag)
+			if (canBomb)
 			{
 				StartCoroutine(DropBomb());
 				canBomb = false;
@@ -84,7 +83,7 @@ public class DendyShip : MonoBehaviour
 		{
 			target = GameObject.Find("DendyBomb2End").transform;
 			transform.localRotation = Quaternion.Euler(0f, 20f, 0f);
-			if (canBomb == flag)
+			if (canBomb)
 			{
 				StartCoroutine(DropBomb());
 				canBomb = false;
@@ -97,7 +96,7 @@ public class DendyShip : MonoBehaviour
 		}
 		// When canMove is false, the ship keeps its heading and bomb timing but holds its
 		// position.
-		if (canMove == flag)
+		if (canMove)
 		{
 			float maxDistanceDelta = speed * Time.deltaTime;
 			transform.position = Vector3.MoveTowards(transform.position, target.position, maxDistanceDelta);

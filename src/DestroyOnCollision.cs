@@ -12,12 +12,11 @@ public class DestroyOnCollision : MonoBehaviour
 	/// </summary>
 	public virtual void OnCollisionEnter(Collision collision)
 	{
-		var isKinematic= true;
 		if (collision.gameObject.name != "Piss(Clone)" && collision.gameObject.name != "First Person Controller(Clone)")
 		{
 			UnityEngine.Object.Destroy(this.gameObject);
 		}
-		if(collision.gameObject.GetComponent<Rigidbody>() && collision.gameObject.GetComponent<Rigidbody>().isKinematic == isKinematic)
+		if(collision.gameObject.GetComponent<Rigidbody>() && collision.gameObject.GetComponent<Rigidbody>().isKinematic)
 		{
 			collision.gameObject.GetComponent<Rigidbody>().isKinematic = false;
 		}

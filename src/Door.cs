@@ -33,10 +33,9 @@ public class Door : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnMouseDown()
 	{
-		var isUnlocked= true;
 		player = GameObject.Find("First Person Controller(Clone)");
 		var playerDistance = Vector3.Distance(player.transform.position, this.transform.position);
-		if (this.unlocked == isUnlocked && playerDistance <= 6)
+		if (this.unlocked && playerDistance <= 6)
 		{
 			if (PlayerStates.worldGlitched == "False")
 			{

@@ -69,7 +69,6 @@ public class FinalBattle : MonoBehaviour
     /// </summary>
     public virtual IEnumerator FinalShowdownStart()
     {
-        Transform dendy1End;
         // Resets the stat and stores it in PlayerPrefs right away, so the cleared value persists
         // even if the scene is left partway through.
         PlayerStates.piss = 0;
@@ -169,7 +168,7 @@ public class FinalBattle : MonoBehaviour
         yield return new WaitForSeconds(2f);
         // Found once and kept in a local, unlike dendyBombStart, which is looked up again before
         // every pass.
-        dendy1End = GameObject.Find("DendyEnd1").transform;
+        Transform dendy1End = GameObject.Find("DendyEnd1").transform;
         yield return new WaitForSeconds(1f);
         this.dendyShipObj.transform.position = dendy1End.position;
         this.dendyShipObj.GetComponent<DendyShip>().stage = 6;

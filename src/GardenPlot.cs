@@ -65,8 +65,6 @@ public class GardenPlot : MonoBehaviour
 		{
 			if (selectedPlot == gameObject)
 			{
-				// Same component as this one, since selectedPlot equals gameObject here.
-				GardenPlot gardenPlot = selectedPlot.GetComponent(typeof(GardenPlot)) as GardenPlot;
 				GetComponent<AudioSource>().PlayOneShot(acceptSound);
 				PlayerStates.seeds--;
 				selectionMenu.GetComponent<GUITexture>().texture = null;
@@ -76,7 +74,8 @@ public class GardenPlot : MonoBehaviour
 				// Movement is handed back on every path that closes the menu.
 				CharacterMotor.canControl = true;
 				PlayerPrefs.SetString(saveplot, "Filled");
-				gardenPlot.appleRoot.SetActive(true);
+				// Same component as this one, since selectedPlot equals gameObject here.
+				selectedPlot.GetComponent<GardenPlot>().appleRoot.SetActive(true);
 				selectedPlot.gameObject.SetActive(false);
 				// The new count is saved right after the decrement, so the spend persists between
 				// sessions.
@@ -98,14 +97,13 @@ public class GardenPlot : MonoBehaviour
 		{
 			if (selectedPlot == gameObject)
 			{
-				GardenPlot gardenPlot2 = selectedPlot.GetComponent(typeof(GardenPlot)) as GardenPlot;
 				GetComponent<AudioSource>().PlayOneShot(acceptSound);
 				PlayerStates.meats--;
 				selectionMenu.GetComponent<GUITexture>().texture = null;
 				selectionMenu.transform.Find("Text").gameObject.SetActive(false);
 				CharacterMotor.canControl = true;
 				PlayerPrefs.SetString(saveplot, "Filled");
-				gardenPlot2.meatRoot.SetActive(true);
+				selectedPlot.GetComponent<GardenPlot>().meatRoot.SetActive(true);
 				selectedPlot.gameObject.SetActive(false);
 				PlayerPrefs.SetInt("Meats", PlayerStates.meats);
 			}
@@ -125,14 +123,13 @@ public class GardenPlot : MonoBehaviour
 		{
 			if (selectedPlot == gameObject)
 			{
-				GardenPlot gardenPlot3 = selectedPlot.GetComponent(typeof(GardenPlot)) as GardenPlot;
 				GetComponent<AudioSource>().PlayOneShot(acceptSound);
 				PlayerStates.crumbs--;
 				selectionMenu.GetComponent<GUITexture>().texture = null;
 				selectionMenu.transform.Find("Text").gameObject.SetActive(false);
 				CharacterMotor.canControl = true;
 				PlayerPrefs.SetString(saveplot, "Filled");
-				gardenPlot3.breadRoot.SetActive(true);
+				selectedPlot.GetComponent<GardenPlot>().breadRoot.SetActive(true);
 				selectedPlot.gameObject.SetActive(false);
 				PlayerPrefs.SetInt("Crumbs", PlayerStates.crumbs);
 			}
@@ -152,14 +149,13 @@ public class GardenPlot : MonoBehaviour
 		{
 			if (selectedPlot == gameObject)
 			{
-				GardenPlot gardenPlot4 = selectedPlot.GetComponent(typeof(GardenPlot)) as GardenPlot;
 				GetComponent<AudioSource>().PlayOneShot(acceptSound);
 				PlayerStates.bones--;
 				selectionMenu.GetComponent<GUITexture>().texture = null;
 				selectionMenu.transform.Find("Text").gameObject.SetActive(false);
 				CharacterMotor.canControl = true;
 				PlayerPrefs.SetString(saveplot, "Filled");
-				gardenPlot4.corpseRoot.SetActive(true);
+				selectedPlot.GetComponent<GardenPlot>().corpseRoot.SetActive(true);
 				selectedPlot.gameObject.SetActive(false);
 				PlayerPrefs.SetInt("Bones", PlayerStates.bones);
 			}

@@ -12,9 +12,8 @@ public class HellzoneEndWorldPlay : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Fires once all three tears are collected and the end sequence has started.
-		if (PlayerStates.tearOfGodCount == 3 && EndWorldStart.started == flag && !animationPlayed)
+		if (PlayerStates.tearOfGodCount == 3 && EndWorldStart.started && !animationPlayed)
 		{
 			if (GetComponent<Animation>())
 			{

@@ -42,7 +42,6 @@ public class HolyBowlPiss : MonoBehaviour
 		filledFull = SaveName.id(gameObject, "HoleBeganFilled");
 		filledDay = SaveName.id(gameObject, "DayFilled");
 		filledToday = SaveName.id(gameObject, "FilledToday");
-		GameObject dialogueBox = GameObject.Find("dialogueBox");
 		curDay = PlayerPrefs.GetInt(filledDay);
 		// Saved progress is restored only when the marker string is present; otherwise a new bowl
 		// starts at 50.
@@ -84,7 +83,7 @@ public class HolyBowlPiss : MonoBehaviour
 			TextBox.dialogue = "> (BUG PRIESTESS) SAYS: \"REJOICE! THE GODDESS HAS HEARD YOUR WISHES. YOU RECEIVE 50 [GOLD]! COME AGAIN TOMORROW FOR MORE WORSHIPPING ACTION.\"";
 			UnityEngine.Object.Destroy(bowlObj);
 		}
-		else if (holeLeftToFill <= 10f && holeLeftToFill > 0)
+		else if (holeLeftToFill <= 10 && holeLeftToFill > 0)
 		{
 			pissInBowl.SetActive(true);
 		}
@@ -112,7 +111,7 @@ public class HolyBowlPiss : MonoBehaviour
 		// reload.
 		if (collision.gameObject.name == "Piss(Clone)" && holeLeftToFill > 0)
 		{
-			holeLeftToFill += -1;
+			holeLeftToFill--;
 			PlayerPrefs.SetInt(filled, holeLeftToFill);
 			PlayerPrefs.SetString(filledFull, "HoleFilled");
 		}

@@ -45,13 +45,12 @@ public class LeyakDoor : MonoBehaviour
 
 	public virtual IEnumerator OnMouseDown()
 	{
-		bool flag = true;
 		// The player is found by its spawned clone name on every click.
 		player = GameObject.Find("First Person Controller(Clone)");
 		float playerDistance = Vector3.Distance(player.transform.position, transform.position);
 		// A click from more than 6 units away gets the locked message even when the door is
 		// unlocked.
-		if (unlocked == flag && !(playerDistance > 6f))
+		if (unlocked && !(playerDistance > 6f))
 		{
 			if (PlayerStates.worldGlitched == "False")
 			{

@@ -151,13 +151,12 @@ public class MDMachine : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		bool flag = true;
 		float num = Vector3.Distance(gameObject.transform.position, player.transform.position);
 		if (!(num > 6f))
 		{
 			// The welcome line shows only when the menu was closed, so re-clicking keeps the last
 			// machine line.
-			if ((selectionMenu.transform.Find("mdPointsText").gameObject.activeSelf != flag))
+			if (!selectionMenu.transform.Find("mdPointsText").gameObject.activeSelf)
 			{
 				TextBox.dialogue = "> (MD-MACHINE) SAYS: \"WELCOME TO MD POINT TRADING MACHINE! TAKE A LOOK AT OUR PRIZES. YOU CURRENTLY HAVE " + PlayerStates.mdPoints + " MD POINTS!\"";
 			}

@@ -168,14 +168,13 @@ public class MartDonalds : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseDown()
 	{
-		bool flag = true;
 		float num = Vector3.Distance(gameObject.transform.position, player.transform.position);
 		if (!(num > 6f))
 		{
 			GetComponent<AudioSource>().Play();
 			// The greeting appears only when the menu was closed, so clicking an open menu keeps
 			// the last cashier line.
-			if ((selectionMenu.transform.Find("martDonaldsText").gameObject.activeSelf != flag))
+			if (!selectionMenu.transform.Find("martDonaldsText").gameObject.activeSelf)
 			{
 				TextBox.dialogue = "> (CASHIER FOOL) SAYS: \"WELCOME TO MART DONALD'S! WHAT WOULD YOU LIKE TODAY?\"\n";
 			}

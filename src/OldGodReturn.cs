@@ -12,10 +12,9 @@ public void Start () {
 }
 
 public void Update () {
-	bool startEvent = true;
 	// Runs once: it needs three tears and the world-end event started, and animationPlayed blocks
 	// repeats.
-	if (PlayerStates.tearOfGodCount == 3 && EndWorldStart.started == startEvent && !animationPlayed) {
+	if (PlayerStates.tearOfGodCount == 3 && EndWorldStart.started && !animationPlayed) {
 GetComponent<Animation>()["Ascend"].wrapMode = WrapMode.Once;
 GetComponent<Animation>().Play("Ascend");
 	// Also saved to PlayerPrefs so the ended world persists.
@@ -25,7 +24,7 @@ GetComponent<Animation>().Play("Ascend");
 	}
 	// Starts only after the Ascend clip has finished playing, and once: Update stops then, while
 	// the coroutine runs on.
-	if (PlayerStates.tearOfGodCount == 3 && !GetComponent<Animation>().isPlaying && animationPlayed == startEvent) {
+	if (PlayerStates.tearOfGodCount == 3 && !GetComponent<Animation>().isPlaying && animationPlayed) {
 	StartCoroutine (Ascend());
 	enabled = false;
 	}

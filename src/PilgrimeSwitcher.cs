@@ -16,10 +16,9 @@ public void Start () {
 }
 
 public void Update () {
-	bool gotEvent = true; //makes readable
 	// Models and the save are re-applied every frame, so setting the public field elsewhere swaps
 	// models and persists.
-	if (pilgrimeTurnedCyborgState == gotEvent) {
+	if (pilgrimeTurnedCyborgState) {
 		skeletalPilgrime.SetActive (false);
 		cyborgPilgrime.SetActive (true);
 		PlayerPrefs.SetString(pilgrimeTurnedCyborg, "True");

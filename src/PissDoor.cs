@@ -48,10 +48,8 @@ public class PissDoor : MonoBehaviour
 	/// </summary>
 	public virtual void Update () 
 	{
-		bool shouldChange = true;
-		
 		// Changes the tag depending on whether or not the door can be entered.
-		if (doorCanBeEntered == shouldChange)
+		if (doorCanBeEntered)
 		{
 			gameObject.tag = "Interactive";
 		}
@@ -102,8 +100,6 @@ public class PissDoor : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnMouseDown () 
 	{
-		bool shouldChange = true;
-		
 		// Finds the player.
 		player = GameObject.Find("First Person Controller(Clone)");
 		
@@ -111,7 +107,7 @@ public class PissDoor : MonoBehaviour
 		float playerDistance = Vector3.Distance(player.transform.position, transform.position);
 		
 		// Checks to see if the player can enter the door.
-		if (doorCanBeEntered == shouldChange && playerDistance <= 6)
+		if (doorCanBeEntered && playerDistance <= 6)
 		{
 			// Checks to see if piss door has an audio source.
 			if (GetComponent<AudioSource>())

@@ -27,7 +27,7 @@ public class PissManiacShrink : MonoBehaviour
 		pilgrimeFilled = SaveName.id(gameObject, "FillPilgrime");
 		
 		// A local bool variable that stores whether or not the character has been filled up this day.
-		bool shouldFill = PlayerPrefs.GetString(pilgrimeFilled, string.Empty) == "PilgrimeFilled" ? true : false;
+		bool shouldFill = PlayerPrefs.GetString(pilgrimeFilled, string.Empty) == "PilgrimeFilled";
 		
 		// An already filled character is replaced by the bug as soon as the scene starts.
 		if (shouldFill == true)
@@ -114,7 +114,7 @@ public class PissManiacShrink : MonoBehaviour
 	public virtual void OnCollisionEnter( Collision collision ) 
 	{
 		// A bool variable to store whether or not the piss touched the character.
-		bool shouldFill = collision.gameObject.name == "Piss(Clone)" ? true : false;
+		bool shouldFill = collision.gameObject.name == "Piss(Clone)";
 		
 		// Used to fill a character with piss.
 		if (shouldFill == true && holeLeftToFill > 0)

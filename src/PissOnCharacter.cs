@@ -44,16 +44,13 @@ public class PissOnCharacter : MonoBehaviour
 
 	public virtual void OnCollisionEnter( Collision other ) 
 	{
-		// Sets a bool value to true.
-		bool shouldInteract = true;
-		
 		// Checks if collision is piss.
 		if (other.gameObject.name == "Piss(Clone)")
 		{
 			// Checks if pissed on character has an item to drop.
 			if (pissItem)
 			{
-				if (canDropItem == shouldInteract)
+				if (canDropItem)
 				{
 					// Picks a random number between 1 and 100.
 					int numberChance = Random.Range(1, 100);
