@@ -50,11 +50,11 @@ public class DendyCartMove : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Vector3 vector = target.position - transform.position;
+		Vector3 targetDirection = target.position - transform.position;
 		// One value serves both as the rotation step in radians and as the move distance. At speed
 		// 128 and 0.016 s per frame, that is about 2 units per frame.
 		float maxRadiansDelta = speed * Time.deltaTime;
-		Vector3 newDirection = Vector3.RotateTowards(transform.forward, vector, maxRadiansDelta, 0f);
+		Vector3 newDirection = Vector3.RotateTowards(transform.forward, targetDirection, maxRadiansDelta, 0f);
 		// MoveTowards stops exactly at the target and never overshoots. Removal happens when a
 		// DestroyDendyCart trigger is reached.
 		transform.position = Vector3.MoveTowards(transform.position, target.position, maxRadiansDelta);

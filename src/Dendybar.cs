@@ -130,10 +130,10 @@ public class Dendybar : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		float num = Vector3.Distance(gameObject.transform.position, player.transform.position);
+		float playerDistance = Vector3.Distance(gameObject.transform.position, player.transform.position);
 		// The menu opens only within 6 units of the player and only if it is not already open, so
 		// repeated clicks do not restart the greeting sound.
-		if (!(num > 6f) && !selectionMenu.transform.Find("dendybarText").gameObject.activeSelf)
+		if (!(playerDistance > 6f) && !selectionMenu.transform.Find("dendybarText").gameObject.activeSelf)
 		{
 			TextBox.dialogue = "> (DENDYGAR) SAYS: \"WELCOME TO THE DENDYGAR... I MEAN DENDYBAR! SORRY! DENDYBAR!\"\n";
 			GetComponent<AudioSource>().Play();

@@ -28,9 +28,9 @@ public class DendygarDating : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		float num = Vector3.Distance(player.transform.position, transform.position);
+		float playerDistance = Vector3.Distance(player.transform.position, transform.position);
 		// This uses the same 6-unit interaction range as the bar.
-		if (!(num > 6f))
+		if (!(playerDistance > 6f))
 		{
 			// The first talk always gives the generic line, whatever the berry count, because
 			// talkedToBefore is still false.

@@ -127,10 +127,10 @@ public class FarmerMarket : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		float num = Vector3.Distance(this.gameObject.transform.position, this.player.transform.position);
+		float playerDistance = Vector3.Distance(this.gameObject.transform.position, this.player.transform.position);
 		// Opens only within 6 units of the player and only while the menu is closed, so clicking
 		// again while it is open does not replay the greeting or sound.
-		if (num <= 6f && !this.selectionMenu.transform.Find("farmerMarketText").gameObject.activeSelf)
+		if (playerDistance <= 6f && !this.selectionMenu.transform.Find("farmerMarketText").gameObject.activeSelf)
 		{
 			TextBox.dialogue = "> (FARMER SUZY) SAYS: \"I'LL BUY ANY EXTRA FARMING MATERIALS YA GOT, HUN!\"\n";
 			this.selectionMenu.GetComponent<GUITexture>().texture = this.backgroundTexture;

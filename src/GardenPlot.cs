@@ -182,10 +182,10 @@ public class GardenPlot : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		float num = Vector3.Distance(gameObject.transform.position, player.transform.position);
+		float playerDistance = Vector3.Distance(gameObject.transform.position, player.transform.position);
 		// Opens the menu only within 6 units (6 itself counts). Movement stays disabled until one
 		// of the keys closes the menu.
-		if (!(num > 6f))
+		if (!(playerDistance > 6f))
 		{
 			selectedPlot = gameObject;
 			selectionMenu.GetComponent<GUITexture>().texture = backgroundTexture;

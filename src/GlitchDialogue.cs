@@ -20,9 +20,9 @@ public class GlitchDialogue : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        float num = Vector3.Distance(player.transform.position, transform.position);
+        float playerDistance = Vector3.Distance(player.transform.position, transform.position);
         // Range is 6 units, inclusive.
-        if(!(num > 6))
+        if(!(playerDistance > 6))
         {
             TextBox.dialogue = dialogue;
             // The clip is optional. Without one, only the text is shown.

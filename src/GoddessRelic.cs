@@ -31,8 +31,8 @@ public class GoddessRelic : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		float num = Vector3.Distance(gameObject.transform.position, player.transform.position);
-		if (!(num > 6))
+		float playerDistance = Vector3.Distance(gameObject.transform.position, player.transform.position);
+		if (!(playerDistance > 6))
 		{
 			// Played through the manager's source because this object is destroyed in the same
 			// click.

@@ -19,8 +19,8 @@ public class GoldBars : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        float num = Vector3.Distance(player.transform.position, transform.position);
-        if(!(num > 6))
+        float playerDistance = Vector3.Distance(player.transform.position, transform.position);
+        if(!(playerDistance > 6))
         {
             // Played through the manager's source, since this object is destroyed in the same
             // click.

@@ -32,8 +32,8 @@ public class GoldBugCollect : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		float num = Vector3.Distance(player.transform.position, transform.position);
-		if (!(num > 6))
+		float playerDistance = Vector3.Distance(player.transform.position, transform.position);
+		if (!(playerDistance > 6))
 		{
 			// Uses the manager's source because this object is destroyed after the pickup.
 			manager.GetComponent<AudioSource>().PlayOneShot(useClip);

@@ -23,11 +23,11 @@ public class GunShoot : MonoBehaviour
         {
             // Range(int, int) excludes its upper bound, so the index is 1 to 4. The bullet array
             // needs at least five entries.
-            GameObject game = UnityEngine.Object.Instantiate(bullet[UnityEngine.Random.Range(1, 5)], transform.position, transform.rotation);
+            GameObject newBullet = UnityEngine.Object.Instantiate(bullet[UnityEngine.Random.Range(1, 5)], transform.position, transform.rotation);
 
-            game.GetComponent<Rigidbody>().AddForce(game.transform.forward * 500);
+            newBullet.GetComponent<Rigidbody>().AddForce(newBullet.transform.forward * 500);
             // Stops the new bullet from hitting the player who fired it.
-            Physics.IgnoreCollision(game.GetComponent<Collider>(), player.GetComponent<Collider>());
+            Physics.IgnoreCollision(newBullet.GetComponent<Collider>(), player.GetComponent<Collider>());
 
 
             GetComponent<AudioSource>().clip = shootSound;

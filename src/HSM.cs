@@ -26,8 +26,8 @@ public class HSM : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseDown()
 	{
-		float num = Vector3.Distance(player.transform.position, transform.position);
-		if (!(num > 6f))
+		float playerDistance = Vector3.Distance(player.transform.position, transform.position);
+		if (!(playerDistance > 6f))
 		{
 			if (PlayerStates.hasTape == "False")
 			{

@@ -17,9 +17,9 @@ public class Jukebox : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseDown()
 	{
-		float num = Vector3.Distance(gameObject.transform.position, player.transform.position);
+		float playerDistance = Vector3.Distance(gameObject.transform.position, player.transform.position);
 		// Clicks from farther away are ignored.
-		if (!(num > 6f))
+		if (!(playerDistance > 6f))
 		{
 			if (!GetComponent<AudioSource>().isPlaying)
 			{

@@ -91,8 +91,8 @@ public class Leyak : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseDown()
 	{
-		float num = Vector3.Distance(player.transform.position, transform.position);
-		if (!(num > 6f))
+		float playerDistance = Vector3.Distance(player.transform.position, transform.position);
+		if (!(playerDistance > 6f))
 		{
 			// This opening rumor plays only before any trade, while the key is still "False".
 			if (PlayerStates.hasTape == "False" && PlayerStates.hasLeyakKey == "False")

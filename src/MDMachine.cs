@@ -151,8 +151,8 @@ public class MDMachine : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		float num = Vector3.Distance(gameObject.transform.position, player.transform.position);
-		if (!(num > 6f))
+		float playerDistance = Vector3.Distance(gameObject.transform.position, player.transform.position);
+		if (!(playerDistance > 6f))
 		{
 			// The welcome line shows only when the menu was closed, so re-clicking keeps the last
 			// machine line.

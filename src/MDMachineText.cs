@@ -20,16 +20,16 @@ public void Update (){
 	if (PlayerPrefs.GetString("TrashRoomObtained", "False") == "False") {selection3 = "(3) TRASH DISPOSAL ROOM\nFOR: (350 MDP)\n";} else if (PlayerPrefs.GetString("TrashRoomObtained", "False") == "True") {selection3 = null;}
 	if (PlayerPrefs.GetString("PersonalCavernsObtained", "False") == "False") {selection4 = "(4) PERSONAL SPOT\nFOR: (500 MDP)\n";} else if (PlayerPrefs.GetString("PersonalCavernsObtained", "False") == "True") {selection4 = null;}
 
-	string SELECTCOSTS = null;
+	string hackLine = null;
 
 		// The hack line shows only for a cyborg player before the machine is hacked; otherwise
-		// SELECTCOSTS stays null and adds nothing.
+		// hackLine stays null and adds nothing.
 		if (PlayerStates.isCyborg == "True" && PlayerPrefs.GetString("MDMachineHacked", "False") == "False") {
-		SELECTCOSTS = "\n(H) HACK: [WALLET]-[PISS UPGRADE]\n";
+		hackLine = "\n(H) HACK: [WALLET]-[PISS UPGRADE]\n";
 		} else {
 		hackItem = null;
 		}
 
-	GetComponent<GUIText>().text = "SELECT YOUR PURCHASE:\n" + selectionText + "(5) EXIT\n" + SELECTCOSTS;
+	GetComponent<GUIText>().text = "SELECT YOUR PURCHASE:\n" + selectionText + "(5) EXIT\n" + hackLine;
 }
 }

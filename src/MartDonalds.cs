@@ -168,8 +168,8 @@ public class MartDonalds : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseDown()
 	{
-		float num = Vector3.Distance(gameObject.transform.position, player.transform.position);
-		if (!(num > 6f))
+		float playerDistance = Vector3.Distance(gameObject.transform.position, player.transform.position);
+		if (!(playerDistance > 6f))
 		{
 			GetComponent<AudioSource>().Play();
 			// The greeting appears only when the menu was closed, so clicking an open menu keeps
