@@ -97,7 +97,7 @@ public class CuriosityShop : MonoBehaviour
             GetComponent<AudioSource>().PlayOneShot(acceptSound);
             TextBox.dialogue = "> (CURIOSITY SHOP GUY) SAYS: \"AH! A NEW WALLET WILL ALLOW YOU TO CARRY ANOTHER 100 [GOLD]! THESE ARE VERY RARE- ENJOY IT!\"\n";
             // Each wallet adds 100 to the gold cap, so with 2 wallets the message reads 200.
-            ActionBox.dialogue = "> YOU GOT ANOTHER WALLET! YOU CAN NOW CARRY UP TO " + (100 * PlayerStates.wallet) + " [GOLD]! BETTER GET COLLECTING!";
+            ActionBox.dialogue = "> YOU GOT ANOTHER WALLET! YOU CAN NOW CARRY UP TO " + PlayerStates.maxGold + " [GOLD]! BETTER GET COLLECTING!";
             PlayerPrefs.SetInt("Wallets", PlayerStates.wallet);
             PlayerPrefs.SetInt("Bones", PlayerStates.bones);
             selectionMenu.GetComponent<GUITexture>().texture = null;

@@ -61,7 +61,7 @@ public class MDMachine : MonoBehaviour
 			PlayerStates.wallet += 1;
 			PlayerStates.mdPoints -= 200;
 			manager.GetComponent<AudioSource>().PlayOneShot(acceptSound);
-			ActionBox.dialogue = "> YOU GOT ANOTHER WALLET! YOU CAN NOW CARRY UP TO " + 100 * PlayerStates.wallet + " [GOLD]! BETTER GET COLLECTING!";
+			ActionBox.dialogue = "> YOU GOT ANOTHER WALLET! YOU CAN NOW CARRY UP TO " + PlayerStates.maxGold + " [GOLD]! BETTER GET COLLECTING!";
 			TextBox.dialogue = "> (MD-MACHINE) SAYS: \"YOU HAVE TRADED 200 MD POINTS FOR A NEW [WALLET]. THIS ALLOWS YOU TO CARRY ANOTHER 100 [GOLD]! YOU HAVE " + PlayerStates.mdPoints + " MD POINTS LEFT! KEEP SAVING UP AND COME BACK SOON!\"";
 			selectionMenu.GetComponent<GUITexture>().texture = null;
 			selectionMenu.transform.Find("mdPointsText").gameObject.SetActive(false);
@@ -137,7 +137,7 @@ public class MDMachine : MonoBehaviour
 			manager.GetComponent<AudioSource>().PlayOneShot(acceptSound);
 			// Both capacities are shown as 100 per unit, so 2 wallets and 1 upgrade show 200 gold
 			// and 100 piss.
-			ActionBox.dialogue = "> YOU GOT A [WALLET] AND [PISS UPGRADE]! YOU CAN NOW CARRY UP TO " + 100 * PlayerStates.wallet + " [GOLD] AND " + PlayerStates.pissUpgrades * 100 + " [PISS]! BETTER GET COLLECTING!";
+			ActionBox.dialogue = "> YOU GOT A [WALLET] AND [PISS UPGRADE]! YOU CAN NOW CARRY UP TO " + PlayerStates.maxGold + " [GOLD] AND " + PlayerStates.maxPiss + " [PISS]! BETTER GET COLLECTING!";
 			TextBox.dialogue = "> (MD-MACHINE) SAYS: \"BEEP BOOP BEEP BOP. DOES NOT COMPUTE. [WALLET]- [PISS UPGRADE]! TAKE THEM NOW.\"";
 			selectionMenu.GetComponent<GUITexture>().texture = null;
 			selectionMenu.transform.Find("mdPointsText").gameObject.SetActive(false);

@@ -32,7 +32,7 @@ public void OnMouseDown () {
 	
 	TextBox.dialogue = "> (YOU) SAYS: \"WOW! A WALLET! WHAT A PLEASANT SURPRISE!\"";
 	// Capacity is 100 gold per wallet: with 2 wallets, 200.
-	ActionBox.dialogue = "> YOU GOT ANOTHER WALLET! YOU CAN NOW CARRY UP TO " + (100 * PlayerStates.wallet) + " [GOLD]! BETTER GET COLLECTING!";
+	ActionBox.dialogue = "> YOU GOT ANOTHER WALLET! YOU CAN NOW CARRY UP TO " + PlayerStates.maxGold + " [GOLD]! BETTER GET COLLECTING!";
 	Destroy(wallet);
 }
 }

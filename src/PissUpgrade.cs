@@ -49,7 +49,7 @@ public class PissUpgrade : MonoBehaviour
 				
 				TextBox.dialogue = "> (YOU) SAYS: \"A PISS UPGRADE! NOW I CAN HOLD EVEN MORE IN! MY BLADDER IS PLEASED BY THIS NEWS!\"";
 				// Capacity shown is 100 per upgrade, so 2 upgrades show 200.
-				ActionBox.dialogue = "> YOU GOT A PISS UPGRADE! YOU CAN NOW HOLD UP TO " + (100 * PlayerStates.pissUpgrades) + " [PISS] UNITS! MAKE SURE TO STOCK UP ON SODA AT MART DONALD'S!";
+				ActionBox.dialogue = "> YOU GOT A PISS UPGRADE! YOU CAN NOW HOLD UP TO " + PlayerStates.maxPiss + " [PISS] UNITS! MAKE SURE TO STOCK UP ON SODA AT MART DONALD'S!";
 				Destroy(gameObject);
 			}
 	}
