@@ -117,16 +117,6 @@ namespace UnityEngine
 			return components.OfType<T>().FirstOrDefault();
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return components.FirstOrDefault(type.IsInstanceOfType);
-		}
-
-		public Component GetComponent(string type)
-		{
-			return components.FirstOrDefault(c => c.GetType().Name == type);
-		}
-
 		/// <summary>Active objects only, never a prefab.</summary>
 		public static GameObject Find(string name)
 		{
@@ -154,10 +144,6 @@ namespace UnityEngine
 		public override string name { get { return owner.name; } set { owner.name = value; } }
 
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
-
-		public Component GetComponent(Type type) { return owner.GetComponent(type); }
-
-		public Component GetComponent(string type) { return owner.GetComponent(type); }
 
 		public void SendMessage(string methodName) { owner.SendMessage(methodName); }
 	}
