@@ -16,7 +16,7 @@ public class DoorTests
 	}
 
 	[Fact]
-	public void J8_DoorFadesThenMovesThePlayerAndLoadsItsLevel()
+	public void DoorFadesThenMovesThePlayerAndLoadsItsLevel()
 	{
 		World.Start("Crypt");
 		var door = MakeDoor("Door");
@@ -28,7 +28,7 @@ public class DoorTests
 	}
 
 	[Fact]
-	public void J8_DoorStaysShutWhenFarOrLockedAndLeadsAGlitchedWorldAstray()
+	public void DoorStaysShutWhenFarOrLockedAndLeadsAGlitchedWorldAstray()
 	{
 		World.Start("Crypt");
 		var door = MakeDoor("Door");
@@ -49,7 +49,7 @@ public class DoorTests
 	}
 
 	[Fact]
-	public void J8_TheBedEndsTheDayStarvesToHellzoneAndEndsOnDay49()
+	public void TheBedEndsTheDayStarvesToHellzoneAndEndsOnDay49()
 	{
 		World.Start("House");
 		Host.Click(GameObject.Find("Bed"));
@@ -79,7 +79,7 @@ public class DoorTests
 	}
 
 	[Fact]
-	public void J9_GlitchDoorMovesThePlayerWithinTheLevel()
+	public void GlitchDoorMovesThePlayerWithinTheLevel()
 	{
 		World.Start("0x0000666F");
 		var door = World.Thing<GlitchDoor>();
@@ -94,7 +94,7 @@ public class DoorTests
 	}
 
 	[Fact]
-	public void J10_LeyakDoorIsLockedUntilTheKey()
+	public void LeyakDoorIsLockedUntilTheKey()
 	{
 		World.Start("Crypt");
 		var door = World.Thing<LeyakDoor>();
@@ -113,7 +113,7 @@ public class DoorTests
 	}
 
 	[Fact]
-	public void J11_PissPushesThePissDoorOpen()
+	public void PissPushesThePissDoorOpen()
 	{
 		World.Start("Crypt");
 		var end = new GameObject("End");
@@ -137,7 +137,7 @@ public class DoorTests
 	}
 
 	[Fact]
-	public void J12_HellPortalTakesThePlayerToHellzone()
+	public void HellPortalTakesThePlayerToHellzone()
 	{
 		World.Start("Crypt");
 		var portal = World.Thing<HellPortal>();
@@ -151,7 +151,7 @@ public class DoorTests
 	}
 
 	[Fact]
-	public void J13_CryptOfficesBeamMovesThePlayerToItsSpot()
+	public void CryptOfficesBeamMovesThePlayerToItsSpot()
 	{
 		World.Start("Crypt Offices");
 		var beam = World.Thing<CryptOfficesBeam>();
@@ -162,7 +162,7 @@ public class DoorTests
 	}
 
 	[Fact]
-	public void J14_GlitchWorldFallDebugsTheWorldOrRestartsTheArea()
+	public void GlitchWorldFallDebugsTheWorldOrRestartsTheArea()
 	{
 		World.Start("0x0000666F");
 		PlayerStates.worldGlitched = "True";

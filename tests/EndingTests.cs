@@ -29,7 +29,7 @@ public class EndingTests
 	}
 
 	[Fact]
-	public void J54_ThreeTearsEndTheWorldAndTheOldGodTakesThePlayerToChaos()
+	public void ThreeTearsEndTheWorldAndTheOldGodTakesThePlayerToChaos()
 	{
 		World.Start("Hellzone");
 		var start = World.Thing<EndWorldStart>();
@@ -63,7 +63,7 @@ public class EndingTests
 	}
 
 	[Fact]
-	public void J55_TheMoonFallsWhileTheGoddessTalksThenTheBadEnd()
+	public void TheMoonFallsWhileTheGoddessTalksThenTheBadEnd()
 	{
 		World.Start("Above The Earth");
 		var moon = World.Thing<MoonMove>("Moon", 0, 0, 0);
@@ -89,7 +89,7 @@ public class EndingTests
 	[Theory]
 	[InlineData("BadEnd", "BAD END. START NEW GAME.")]
 	[InlineData("GoodEnd", "GOOD END. START NEW GAME.")]
-	public void J56_TheEndScreensWipeTheSaveOnZ(string level, string line)
+	public void TheEndScreensWipeTheSaveOnZ(string level, string line)
 	{
 		World.Boot(level, () =>
 		{
@@ -112,7 +112,7 @@ public class EndingTests
 	}
 
 	[Fact]
-	public void J57_TheFinalDoorLeadsToTheGoodEnd()
+	public void TheFinalDoorLeadsToTheGoodEnd()
 	{
 		World.Start("Epilogue");
 		var door = World.Thing<EpilogueFinalDoor>("Final Door", 0, 1, 5.5f);
@@ -163,7 +163,7 @@ public class EndingTests
 	}
 
 	[Fact]
-	public void J58_TheFinalShowdownPlaysItsTimelineToTheEpilogue()
+	public void TheFinalShowdownPlaysItsTimelineToTheEpilogue()
 	{
 		var battle = Showdown();
 		Host.Frame();
@@ -198,7 +198,7 @@ public class EndingTests
 	}
 
 	[Fact]
-	public void J58_CartsShipBombsBulletsAndButtons()
+	public void CartsShipBombsBulletsAndButtons()
 	{
 		var battle = Showdown();
 		battle.enabled = false;

@@ -25,7 +25,7 @@ public class GardenTests
 	}
 
 	[Fact]
-	public void J41_ASeedPlantedInThePlotGrowsAnAppleBush()
+	public void ASeedPlantedInThePlotGrowsAnAppleBush()
 	{
 		World.Start("Garden", Garden);
 		var plot = GameObject.Find("Plot");
@@ -52,7 +52,7 @@ public class GardenTests
 	}
 
 	[Fact]
-	public void J41_RefusalsExitAndEachCropsGrowingTime()
+	public void RefusalsExitAndEachCropsGrowingTime()
 	{
 		World.Start("Garden", Garden);
 		var plot = GameObject.Find("Plot").GetComponent<GardenPlot>();
@@ -98,7 +98,7 @@ public class GardenTests
 	}
 
 	[Fact]
-	public void J42_TheHolyBowlPaysOnceADay()
+	public void TheHolyBowlPaysOnceADay()
 	{
 		World.Start("Temple", () =>
 		{
@@ -136,7 +136,7 @@ public class GardenTests
 	}
 
 	[Fact]
-	public void J43_PissFillsThePeeHoleThenShowsTheBug()
+	public void PissFillsThePeeHoleThenShowsTheBug()
 	{
 		World.Start("Crypt");
 		var fill = World.Thing<PeeHoleFill>();
@@ -158,7 +158,7 @@ public class GardenTests
 	}
 
 	[Fact]
-	public void J44_ThePissManiacShrinksTalksAndTurnsIntoABug()
+	public void ThePissManiacShrinksTalksAndTurnsIntoABug()
 	{
 		World.Start("Pilgrime Village", () => World.Thing<PissManiacShrink>("Piss Maniac").bug = World.Hidden("Gold Bug"));
 		var maniac = GameObject.Find("Piss Maniac");
@@ -183,7 +183,7 @@ public class GardenTests
 	[Theory]
 	[InlineData(typeof(PissOnCharacter))]
 	[InlineData(typeof(PissOnCharacter_Backup))]
-	public void J45_PissMayMakeACharacterDropItsItemOnceADay(System.Type type)
+	public void PissMayMakeACharacterDropItsItemOnceADay(System.Type type)
 	{
 		World.Start("Pilgrime Village");
 		var go = new GameObject("Pilgrime");
@@ -206,7 +206,7 @@ public class GardenTests
 	}
 
 	[Fact]
-	public void J46_PissActivatesTheOtherAndOtherHitsDestroy()
+	public void PissActivatesTheOtherAndOtherHitsDestroy()
 	{
 		World.Start("Crypt");
 		var activate = World.Thing<ActivateOtherOnPiss>();

@@ -7,7 +7,7 @@ public class MenuTests
 	const string Welcome = "> (GODDESS MORONIA) SAYS: \"WELCOME... TO MY REALM!\"";
 
 	[Fact]
-	public void J1_NewGameLoadsTheIntroAndDropsTheMenuCamera()
+	public void NewGameLoadsTheIntroAndDropsTheMenuCamera()
 	{
 		World.Boot();
 		Host.PressGui("New Game");
@@ -17,7 +17,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J2_IntroSpeaksItsLinesThenStartsTheGame()
+	public void IntroSpeaksItsLinesThenStartsTheGame()
 	{
 		World.Boot("Intro");
 		PlayerPrefs.SetInt("Gold", 50);
@@ -43,7 +43,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J2_ZSkipsTheIntroAtOnce()
+	public void ZSkipsTheIntroAtOnce()
 	{
 		World.Boot("Intro");
 		World.Key("z");
@@ -53,7 +53,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J3_ContinueRestoresTheSavedLevelSpotAndStatsInTheNextRun()
+	public void ContinueRestoresTheSavedLevelSpotAndStatsInTheNextRun()
 	{
 		World.Saved(() =>
 		{
@@ -83,7 +83,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J3_WithoutASavedGameContinueDoesNothing()
+	public void WithoutASavedGameContinueDoesNothing()
 	{
 		World.Boot();
 		Assert.True(World.Shows("Continue"));
@@ -97,7 +97,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J4_QuitButtonEscAndTheCursor()
+	public void QuitButtonEscAndTheCursor()
 	{
 		World.Boot();
 		Host.PressGui("Quit");
@@ -122,7 +122,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J5_TextBoxAndActionBoxShowWhatScriptsSet()
+	public void TextBoxAndActionBoxShowWhatScriptsSet()
 	{
 		World.Start("Crypt");
 		var mewl = World.Thing<Mewl>();
@@ -141,7 +141,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J6_PissBarShowsThePissAgainstItsMaximum()
+	public void PissBarShowsThePissAgainstItsMaximum()
 	{
 		World.Start("House");
 		PlayerStates.piss = 50.7f;
@@ -157,7 +157,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J7_FadeAndObjectsKeptAcrossLoads()
+	public void FadeAndObjectsKeptAcrossLoads()
 	{
 		World.Start("House");
 		var fade = Camera.main.GetComponent<Fade>();

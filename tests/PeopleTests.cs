@@ -16,7 +16,7 @@ public class PeopleTests
 	}
 
 	[Fact]
-	public void J15_DialogueShowsItsLineWhenNear()
+	public void DialogueShowsItsLineWhenNear()
 	{
 		var d = Pilgrime();
 		World.Roll(r => r < 96);
@@ -29,7 +29,7 @@ public class PeopleTests
 	}
 
 	[Fact]
-	public void J15_DialogueInDebuggedAndGlitchedWorldsAndTheRareGlitch()
+	public void DialogueInDebuggedAndGlitchedWorldsAndTheRareGlitch()
 	{
 		var d = Pilgrime();
 		PlayerStates.worldDebugged = "True";
@@ -58,7 +58,7 @@ public class PeopleTests
 	}
 
 	[Fact]
-	public void J16_PissNeighborTalksOfThePissManiac()
+	public void PissNeighborTalksOfThePissManiac()
 	{
 		World.Start("Pilgrime Village");
 		var neighbor = World.Thing<PissNeighborDialogue>();
@@ -75,7 +75,7 @@ public class PeopleTests
 	}
 
 	[Fact]
-	public void J17_SimpleTalkersShowTheirLines()
+	public void SimpleTalkersShowTheirLines()
 	{
 		World.Start("Tunnels");
 		PlayerPrefs.SetInt("MummySpawned", 1);
@@ -97,7 +97,7 @@ public class PeopleTests
 	}
 
 	[Fact]
-	public void J18_DetectiveJoeGivesARandomHintAndPoints()
+	public void DetectiveJoeGivesARandomHintAndPoints()
 	{
 		World.Start("Crypt");
 		var joe = World.Thing<DetectiveJoe>();
@@ -113,7 +113,7 @@ public class PeopleTests
 	}
 
 	[Fact]
-	public void J19_DetectiveJoeInHellSpawnsMummyX()
+	public void DetectiveJoeInHellSpawnsMummyX()
 	{
 		World.Start("Hellzone");
 		Host.Level("Tunnels", () => World.Thing<MummyX>("Mummy X"));
@@ -138,7 +138,7 @@ public class PeopleTests
 	}
 
 	[Fact]
-	public void J20_DendygarGivesTheMissionThenReminds()
+	public void DendygarGivesTheMissionThenReminds()
 	{
 		World.Start("Hellzone");
 		var dendy = World.Thing<DendygarHellQuest>();
@@ -157,7 +157,7 @@ public class PeopleTests
 	}
 
 	[Fact]
-	public void J21_DendygarDatingCountsTheBerries()
+	public void DendygarDatingCountsTheBerries()
 	{
 		World.Start("Chaos");
 		var dendy = World.Thing<DendygarDating>();
@@ -171,7 +171,7 @@ public class PeopleTests
 	}
 
 	[Fact]
-	public void J22_TheMurdererSignsTheTape()
+	public void TheMurdererSignsTheTape()
 	{
 		World.Start("House");
 		Schedule.day = 3;
@@ -190,7 +190,7 @@ public class PeopleTests
 	}
 
 	[Fact]
-	public void J23_TheYellowDrinkDateEndsOnceAndForAll()
+	public void TheYellowDrinkDateEndsOnceAndForAll()
 	{
 		World.Start("House");
 		Schedule.day = 2;
@@ -216,7 +216,7 @@ public class PeopleTests
 	}
 
 	[Fact]
-	public void J24_TheGoddessTakesFiveRelicsToTheFinalShowdown()
+	public void TheGoddessTakesFiveRelicsToTheFinalShowdown()
 	{
 		World.Start("Crypt");
 		var goddess = World.Thing<GoddessMoronia>();
@@ -230,7 +230,7 @@ public class PeopleTests
 	}
 
 	[Fact]
-	public void J24_WithFewerRelicsTheGoddessHurriesByDay()
+	public void WithFewerRelicsTheGoddessHurriesByDay()
 	{
 		World.Start("Crypt");
 		var goddess = World.Thing<GoddessMoronia>();
@@ -249,7 +249,7 @@ public class PeopleTests
 	}
 
 	[Fact]
-	public void J25_ElizabethTellsAFortuneAndTheDayMovesOn()
+	public void ElizabethTellsAFortuneAndTheDayMovesOn()
 	{
 		World.Start("Forest");
 		var elizabeth = World.Thing<ElizabethFortuneTeller>();
@@ -286,7 +286,7 @@ public class PeopleTests
 	}
 
 	[Fact]
-	public void J26_OnTheFifthDayASeedSummonsTheFortuneTeller()
+	public void OnTheFifthDayASeedSummonsTheFortuneTeller()
 	{
 		var bowl = Ritual(out var text);
 		Assert.NotNull(GameObject.Find("Summoning Site"));
@@ -313,7 +313,7 @@ public class PeopleTests
 	}
 
 	[Fact]
-	public void J26_TheRitualBowlsOtherOffersAndRefusals()
+	public void TheRitualBowlsOtherOffersAndRefusals()
 	{
 		var bowl = Ritual(out var text);
 		Host.Click(bowl.gameObject);
@@ -348,7 +348,7 @@ public class PeopleTests
 	}
 
 	[Fact]
-	public void J27_TheTapeAndTheRelicArePickedUpAndTheDayMovesOn()
+	public void TheTapeAndTheRelicArePickedUpAndTheDayMovesOn()
 	{
 		World.Start("Forest");
 		var tape = World.Thing<ElizabethTape>();
@@ -378,7 +378,7 @@ public class PeopleTests
 	}
 
 	[Fact]
-	public void J28_TheMiseryDroneBecomesAFriendAndTakesThePlayerOn()
+	public void TheMiseryDroneBecomesAFriendAndTakesThePlayerOn()
 	{
 		World.Start("Forest");
 		var text = World.Menu("miseryDroneMenu", "miseryDroneText");

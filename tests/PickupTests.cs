@@ -4,7 +4,7 @@ using Xunit;
 public class PickupTests
 {
 	[Fact]
-	public void J36_FoodFeedsThePlayerAndIsEatenOnce()
+	public void FoodFeedsThePlayerAndIsEatenOnce()
 	{
 		World.Start("Crypt");
 		var burg = World.Thing<Burg>();
@@ -35,7 +35,7 @@ public class PickupTests
 	}
 
 	[Fact]
-	public void J37_GoldBarsAndTheChestUntilTheWalletIsFull()
+	public void GoldBarsAndTheChestUntilTheWalletIsFull()
 	{
 		World.Start("Epilogue", () => World.Thing<EpilogueChest>("Chest"));
 		var bars = World.Thing<GoldBars>();
@@ -59,7 +59,7 @@ public class PickupTests
 	}
 
 	[Fact]
-	public void J38_BerriesBugsAndRelicsStayGoneOnceTaken()
+	public void BerriesBugsAndRelicsStayGoneOnceTaken()
 	{
 		World.Start("Woods", () =>
 		{
@@ -100,7 +100,7 @@ public class PickupTests
 	}
 
 	[Fact]
-	public void J39_PissUpgradeAndTheSpotWallet()
+	public void PissUpgradeAndTheSpotWallet()
 	{
 		World.Start("Personal Spot");
 		var upgrade = World.Thing<PissUpgrade>();
@@ -121,7 +121,7 @@ public class PickupTests
 	}
 
 	[Fact]
-	public void J40_APickUpIsGoneForGood()
+	public void APickUpIsGoneForGood()
 	{
 		World.Start("Crypt", () => World.Thing<PickUp>("Skull"));
 		Host.Click(GameObject.Find("Skull"));

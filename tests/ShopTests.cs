@@ -32,7 +32,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void J29_MartDonaldsSellsBurgersAndSoda()
+	public void MartDonaldsSellsBurgersAndSoda()
 	{
 		var shop = Shop<MartDonalds, MartDonaldsSelectionMenu>("martDonaldsMenu", "martDonaldsText", out var text);
 		Host.Click(shop.gameObject);
@@ -54,7 +54,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void J30_DendybarSellsSodaAndTheYellowDrink()
+	public void DendybarSellsSodaAndTheYellowDrink()
 	{
 		var shop = Shop<Dendybar, DendybarMenu>("dendybarMenu", "dendybarText", out var text);
 		Host.Click(shop.gameObject);
@@ -82,7 +82,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void J30_AfterContinueTheUsedYellowDrinkIsNotSoldAgain()
+	public void AfterContinueTheUsedYellowDrinkIsNotSoldAgain()
 	{
 		World.Saved(() =>
 		{
@@ -115,7 +115,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void J31_FarmerMarketBuysFarmingMaterials()
+	public void FarmerMarketBuysFarmingMaterials()
 	{
 		var shop = Shop<FarmerMarket, FarmerMarketMenu>("farmerMarketMenu", "farmerMarketText", out var text);
 		Host.Click(shop.gameObject);
@@ -134,7 +134,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void J32_CuriosityShopSellsEachItemOnce()
+	public void CuriosityShopSellsEachItemOnce()
 	{
 		var shop = Shop<CuriosityShop, GUIText>("curiosityShopMenu", "curiosityShopText", out var text);
 		var items = World.Thing<CuriosityShopItems>();
@@ -166,7 +166,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void J33_MDMachineTradesPointsAndTheCyborgHacksIt()
+	public void MDMachineTradesPointsAndTheCyborgHacksIt()
 	{
 		var shop = Shop<MDMachine, MDMachineText>("mdPointsMenu", "mdPointsText", out var text);
 		World.Thing<PersonalCaveState>("Cave Before");
@@ -196,7 +196,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void J34_TheArchaeologistDigsOpenTheGratesInTurn()
+	public void TheArchaeologistDigsOpenTheGratesInTurn()
 	{
 		var shop = Shop<Archaeologist, ArchaeologistText>("archaeologistMenu", "archaeologistText", out var text);
 		shop.alphaGrate = new GameObject("Alpha");
@@ -237,7 +237,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void J35_LeyakTradesTheTape()
+	public void LeyakTradesTheTape()
 	{
 		var shop = Shop<Leyak, LeyakText>("leyakMenu", "leyakText", out var text);
 		Host.Click(shop.gameObject);

@@ -5,7 +5,7 @@ using Xunit;
 public class WorldTests
 {
 	[Fact]
-	public void J47_WhoIsThereDependsOnTheDay()
+	public void WhoIsThereDependsOnTheDay()
 	{
 		World.Start("Village", () =>
 		{
@@ -41,7 +41,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J48_TheBorgHeadMakesThePlayerACyborg()
+	public void TheBorgHeadMakesThePlayerACyborg()
 	{
 		World.Start("Crypt Offices", () =>
 		{
@@ -65,7 +65,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J49_TheMewlTruckMovesInTheDebuggedWorld()
+	public void TheMewlTruckMovesInTheDebuggedWorld()
 	{
 		World.Start("Pilgrime Village");
 		var truck = World.Thing<MewlTruck>("Truck");
@@ -84,7 +84,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J50_APilgrimeTurnedCyborgStaysOne()
+	public void APilgrimeTurnedCyborgStaysOne()
 	{
 		World.Start("Pilgrime Village", () =>
 		{
@@ -104,7 +104,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J51_TheJukeboxPlaysAndStops()
+	public void TheJukeboxPlaysAndStops()
 	{
 		World.Start("Dendybar");
 		var jukebox = World.Thing<Jukebox>();
@@ -120,7 +120,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J52_LooksAndSounds()
+	public void LooksAndSounds()
 	{
 		World.Start("Crypt");
 		var click = World.Thing<AnimationOnClick>();
@@ -162,7 +162,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void J53_GodWarnsOfTheDietOutsideTheFirstLevel()
+	public void GodWarnsOfTheDietOutsideTheFirstLevel()
 	{
 		World.Start("House");
 		var empty = Host.Child(World.Player, "PlayerEmpty");
